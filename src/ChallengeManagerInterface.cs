@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ChallengeManagerInterface : SingletonForScripts<ChallengeManagerInterface>
+{
+	public void registerForChallenge (GameObject obj) {
+	}
+}

@@ -1,0 +1,42 @@
+using UnityEngine;
+
+/// <summary>
+/// Receives animation events; sounds play only on the player selection menu, so other scenes stay
+/// silent.
+/// </summary>
+public class DummyAnimationEvents : MonoBehaviour {
+
+
+	public void PlayFrontDustCloud()
+	{
+	}
+
+	public void PlayBackDustCloud()
+	{
+	}
+	
+	public void PlayAggressiveFootStanceDust()
+	{
+		if(SingeltonBase<GameManager>.Instance.GetCurrentGameState().Equals(GameManager.GameState.PLAYERSELECTIONMENU))
+		{
+			SingeltonBase<SoundManager>.Instance.playPlayerSound(3);
+		}
+	}
+
+	public void PlayWalkSound()
+	{
+
+	}
+
+	public void BullDeafult()
+	{
+	}
+
+	public void PlayMooSound()
+	{
+		if(SingeltonBase<GameManager>.Instance.GetCurrentGameState().Equals(GameManager.GameState.PLAYERSELECTIONMENU))
+		{
+			SingeltonBase<SoundManager>.Instance.playPlayerSound(4);
+		}
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class RagdollPartScript : MonoBehaviour
+{
+	public StairDismount mainScript;
+
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+
+/// <summary>
+/// Button handlers that start an attack animation and set KillIt for one second.
+/// </summary>
+public class TempGamePlayButtonScipt : MonoBehaviour
+{
+    public Animator anim;
+    public NPCDetectorCougarEdition NPCDetectByCougar;
+    void Awake()
+    {
+        anim = GameObject.FindGameObjectWithTag("Player").GetComponent<Animator>();
+        NPCDetectByCougar = FindObjectOfType<NPCDetectorCougarEdition>();
+
+    }
+    void Update()
+    {
+
+
+    }
+    public void JumpAttack()
+    {
+        anim.SetBool("JumpAttack", true);
+        NPCDetectByCougar.KillIt = true;
+        // Pressing again within the second schedules another reset, so the earlier one may clear
+        // KillIt early.
+        Invoke("DisableKillIt", 1f);
+    }
+    public void NormalAttack()
+    {
+        anim.SetBool("NormalAttack", true);
+        NPCDetectByCougar.KillIt = true;
+        Invoke("DisableKillIt", 1f);
+    }
+    void DisableKillIt()
+    {
+        NPCDetectByCougar.KillIt = false;
+    }
+}
