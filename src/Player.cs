@@ -200,4 +200,29 @@ public class Player : MonoBehaviour
 	{
 		Application.LoadLevel("Angry_Bull_env");
 	}
+
+	// Receivers of PlayerIsOnLandOrWater's messages: each switches the Animator to one movement.
+	public void RunActive()
+	{
+		Animator animator = GetComponent<Animator>();
+		animator.SetBool("Run", true);
+		animator.SetBool("Walk", false);
+		animator.SetBool("Swim", false);
+	}
+
+	public void WalkActive()
+	{
+		Animator animator = GetComponent<Animator>();
+		animator.SetBool("Run", false);
+		animator.SetBool("Walk", true);
+		animator.SetBool("Swim", false);
+	}
+
+	public void SwimActive()
+	{
+		Animator animator = GetComponent<Animator>();
+		animator.SetBool("Run", false);
+		animator.SetBool("Walk", false);
+		animator.SetBool("Swim", true);
+	}
 }

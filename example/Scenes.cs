@@ -1,0 +1,10 @@
+// The host's registry of scenes and Resources paths.
+public partial class Host
+{
+	void RegisterScenes()
+	{
+		RegisterMenuScene();
+	}
+
+	void RegisterResources() { }
+}

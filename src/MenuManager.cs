@@ -1,0 +1,136 @@
+using UnityEngine;
+using System;
+using System.Collections;
+
+/// <summary>
+/// Walks the menu sequence: main menu, player selection, level selection, then play (the level
+/// scene is loaded behind the loading screen).
+/// </summary>
+public class MenuManager : SingeltonBase<MenuManager>
+{
+	/// <summary>
+	/// Set when a level load starts; the level scene clears it once its loading is over.
+	/// </summary>
+	public static bool loadingCalled;
+
+	// This game has no vehicle menu between the selections.
+	public bool isVehicleMenuPresent = false;
+
+	private static readonly GameManager.GameState[] menuSequence =
+	{
+		GameManager.GameState.MAINMENU,
+		GameManager.GameState.PLAYERSELECTIONMENU,
+		GameManager.GameState.LEVELSELECTIONMENU
+	};
+
+	// Where the player is in the sequence, kept while a popup state (out of coins, thank you)
+	// is the current game state.
+	private int menuIndex;
+	private bool levelLoadPending;
+
+	// The menu scene opens on its menu, a frame later, once every Start (the GameManager's loads
+	// the progress) has run. A manager first made in a level scene opens none.
+	IEnumerator Start()
+	{
+		yield return null;
+		if (Application.loadedLevelName == Constants.SCENE_MENU)
+		{
+			StartMenu();
+		}
+	}
+
+	/// <summary>
+	/// Opens the menu the player is at again (its content may have changed), or the main menu
+	/// when the game is not in the menu sequence. Nothing while a level is loading.
+	/// </summary>
+	public void StartMenu()
+	{
+		GameManager.GameState state = SingeltonBase<GameManager>.Instance.GetCurrentGameState();
+		if (state == GameManager.GameState.LOADING) return;
+
+		int index = Array.IndexOf(menuSequence, state);
+		if (index < 0)
+		{
+			menuIndex = 0;
+			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.MAINMENU);
+		}
+		else
+		{
+			menuIndex = index;
+			SingeltonBase<SubMenuManager>.Instance.SwitchMenu(state);
+		}
+	}
+
+	public void SwitchNextMenu()
+	{
+		int index = CurrentIndex();
+		if (index + 1 < menuSequence.Length)
+		{
+			menuIndex = index + 1;
+			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, menuSequence[menuIndex]);
+		}
+		else
+		{
+			// Past the level selection: play.
+			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.LOADING);
+			StartCoroutine(LoadScene(0));
+		}
+	}
+
+	public void SwitchPreviousMenu()
+	{
+		int index = CurrentIndex();
+		if (index > 0)
+		{
+			menuIndex = index - 1;
+			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, menuSequence[menuIndex]);
+		}
+	}
+
+	int CurrentIndex()
+	{
+		int index = Array.IndexOf(menuSequence, SingeltonBase<GameManager>.Instance.GetCurrentGameState());
+		if (index >= 0)
+		{
+			menuIndex = index;
+		}
+		return menuIndex;
+	}
+
+	/// <summary>
+	/// Shows the loading screen, then loads the level scene after the delay. Callers run it on
+	/// their own menus, which the loading screen closes, so the wait itself runs on this manager.
+	/// </summary>
+	public IEnumerator LoadScene(float delay)
+	{
+		if (!levelLoadPending)
+		{
+			levelLoadPending = true;
+			loadingCalled = true;
+			if (SingeltonBase<GameManager>.Instance.GetCurrentGameState() != GameManager.GameState.LOADING)
+			{
+				SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.LOADING);
+			}
+			StartCoroutine(LoadLevelAfter(delay));
+		}
+		yield break;
+	}
+
+	IEnumerator LoadLevelAfter(float delay)
+	{
+		yield return new WaitForSeconds(delay);
+		levelLoadPending = false;
+		Application.LoadLevel(Constants.SCENE_EPISODE1);
+	}
+
+	/// <summary>
+	/// A paid purchase thanks the player.
+	/// </summary>
+	public void PurchaseProductResult(string package, bool result)
+	{
+		if (result)
+		{
+			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.THANKYOU);
+		}
+	}
+}

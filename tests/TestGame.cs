@@ -1,0 +1,23 @@
+// Starts the game through the host, as the start does, with a PlayerPrefs folder of its own.
+using System;
+using System.IO;
+using UnityEngine;
+
+public static class TestGame
+{
+	public static Host Start()
+	{
+		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "bull-test-" + Guid.NewGuid().ToString("N"));
+		Host host = new Host(TextWriter.Null);
+		host.Start();
+		return host;
+	}
+
+	public static void Run(this Host host, params string[] commands)
+	{
+		foreach (string command in commands)
+			if (!host.Run(command)) throw new ArgumentException(command);
+	}
+
+	public static string OpenMenus(this Host host) { return string.Join("\n", host.Menus()); }
+}
