@@ -4,6 +4,7 @@ public partial class Host
 	void RegisterScenes()
 	{
 		RegisterMenuScene();
+		RegisterLevelScene();
 	}
 
 	void RegisterResources() { }
