@@ -11,6 +11,7 @@ public class ChallengeManager : SingletonForScripts<ChallengeManager>
 	void Start()
 	{
 		UserPrefs.Load ();
+		challangeArrow = FindObjectOfType<ArrowDirectionController> ();
 
 		challengeList = new List<int>[12];
 
@@ -60,6 +61,7 @@ public class ChallengeManager : SingletonForScripts<ChallengeManager>
 
 	void loadChallenge(int challengeNumber)
 	{
+		if (challengeNumber < Constants.ARROW_TARGETS.Length) challengeList[challengeNumber].AddRange(System.Array.ConvertAll(Constants.ARROW_TARGETS[challengeNumber], int.Parse));
 		switch (challengeNumber) {
 		case 0:
 			break;

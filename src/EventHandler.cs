@@ -271,6 +271,7 @@ public class EventHandler : MonoBehaviour
         {
             GameObject.FindWithTag("Tutorial").GetComponent<TutorialController>().HideCallout();
             GameObject.FindWithTag("Manager").GetComponent<PauseResume>().resumeGame();
+            TutorialController.qteCalloutStatus = false;
         }     
         else
         {
@@ -344,7 +345,6 @@ public class EventHandler : MonoBehaviour
     {
         if (UserPrefs.currentLevel.Equals(3) && TutorialController.qteCalloutStatus)
         {
-            TutorialController.qteCalloutStatus = false;
             GameObject.FindWithTag("Tutorial").GetComponent<TutorialController>().HideCallout();
         }
         // Starts the attack before DisableQTE, which resets the camera and begins restoring normal
@@ -557,7 +557,7 @@ public class EventHandler : MonoBehaviour
 		{
 			txtSeconds = "0" + seconds.ToString();
 		}
-		string str = txtMinutes + ":" + txtSeconds;
+		txt_Timer.text = txtMinutes + ":" + txtSeconds;
 	}
 
 	void SetBtnImage()

@@ -109,14 +109,14 @@ public class LevelFailListener : MonoBehaviour {
 		Time.timeScale = 1;
 		SingeltonBase<SoundManager>.Instance.UnMuteMusic();
 
-		Destroy(GameObject.FindWithTag("LevelComplete"));
+		Destroy(GameObject.FindWithTag("LevelFail"));
 	}
 	
 	void ShowSkipMenu()
 	{
-		// Skipping beyond the last level index (currentLevel 18 or more) offers an episode skip
+		// Skipping from the last level (currentLevel 17 or more) offers an episode skip
 		// only if the next episode exists and is still locked.
-		if (UserPrefs.currentLevel + 1 > 18)
+		if (UserPrefs.currentLevel + 1 >= 18)
 		{
 			if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length && !UserPrefs.episodeUnlockArray[UserPrefs.currentEpisode])
 			{
@@ -154,7 +154,7 @@ public class LevelFailListener : MonoBehaviour {
 	{
 		// Past the last level of an episode: unlock the following episode, reset to level 0 and
 		// save before loading.
-		if (UserPrefs.currentLevel + 1 > 18)
+		if (UserPrefs.currentLevel + 1 >= 18)
 		{
 			if ( UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length )
 			{

@@ -40,8 +40,8 @@ public class MenuManager : SingeltonBase<MenuManager>
 	}
 
 	/// <summary>
-	/// Opens the menu the player is at again (its content may have changed), or the main menu
-	/// when the game is not in the menu sequence. Nothing while a level is loading.
+	/// Opens the menu the player is at again (its content may have changed). Nothing while a level
+	/// is loading.
 	/// </summary>
 	public void StartMenu()
 	{
@@ -51,8 +51,9 @@ public class MenuManager : SingeltonBase<MenuManager>
 		int index = Array.IndexOf(menuSequence, state);
 		if (index < 0)
 		{
-			menuIndex = 0;
-			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.MAINMENU);
+			// Out of the sequence (a popup state such as out of coins, or the launch): back to the
+			// menu the player was at, the main menu at first.
+			SingeltonBase<GameManager>.Instance.ChangeState(menuSequence[menuIndex]);
 		}
 		else
 		{

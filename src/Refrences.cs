@@ -24,7 +24,7 @@ public class Refrences : MonoBehaviour {
 			Player=GameObject.FindGameObjectWithTag("Player");
 		}
 		
-		// RunningPointsParent must be assigned; only the animal parent is null-checked.
+		// RunningPointsParent must be assigned; only the animal and jet ski parents are null-checked.
 		RunningPoints = new GameObject[RunningPointsParent.childCount];
 
 
@@ -51,6 +51,11 @@ public class Refrences : MonoBehaviour {
 
 		}
 		AnimalRunningPointsParent.DetachChildren();
+		}
+		if(JetSkiMovePointsParent){
+			JetSkiMovePoints = new GameObject[JetSkiMovePointsParent.childCount];
+			for (int i = 0; i < JetSkiMovePointsParent.childCount; i++) JetSkiMovePoints[i]=JetSkiMovePointsParent.GetChild(i).gameObject;
+			JetSkiMovePointsParent.DetachChildren();
 		}
 	}
 }
