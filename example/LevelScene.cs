@@ -17,6 +17,8 @@ public partial class Host
 		Resources.Register("uGUIMenus/MissionTypeWriter", BuildMissionTypeWriter);
 		Resources.Register("Effects/BloodSplash", () => Effect("BloodSplash"));
 		Resources.Register("Effects/BloodSplat", () => Effect("BloodSplat"));
+		RegisterChallengeResources();
+		RegisterWorldResources();
 	}
 
 	static GameObject Effect(string name)
@@ -117,6 +119,9 @@ public partial class Host
 		fence.AddComponent<MeshCollider>().isTrigger = true;
 		GameObject corridor = Obj("EntranceCorridor", null, new Vector3(0, 0, 80), "EntranceCorridor");
 		corridor.AddComponent<BoxCollider>().isTrigger = true;
+
+		BuildChallenges(manager, hud);
+		BuildWorld(manager, camera);
 
 		// Set up last: its Awake shows the level and spawns the player.
 		LevelManager levelManager = manager.AddComponent<LevelManager>();
