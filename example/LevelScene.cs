@@ -19,6 +19,7 @@ public partial class Host
 		Resources.Register("Effects/BloodSplat", () => Effect("BloodSplat"));
 		RegisterChallengeResources();
 		RegisterWorldResources();
+		RegisterPropsResources();
 	}
 
 	static GameObject Effect(string name)
@@ -122,6 +123,7 @@ public partial class Host
 
 		BuildChallenges(manager, hud);
 		BuildWorld(manager, camera);
+		BuildProps(manager, camera);
 
 		// Set up last: its Awake shows the level and spawns the player.
 		LevelManager levelManager = manager.AddComponent<LevelManager>();

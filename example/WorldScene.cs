@@ -1,5 +1,5 @@
-// The level scene's world: camera helpers, the other player, NPCs and wildlife, traffic and breakables,
-// device quality, effects and developer tools, and their Resources prefabs.
+// The level scene's world: camera helpers, the other player, NPCs and wildlife,
+// and their Resources prefabs.
 using UnityEngine;
 using UnityEngine.UI;
 
