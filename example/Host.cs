@@ -29,7 +29,6 @@ public partial class Host
 		ResetStatics(typeof(UnityAdsHelper).Assembly);
 		Engine.LogWritten += line => output.WriteLine("  log: " + line);
 		RegisterScenes();
-		RegisterResources();
 		Engine.LoadSceneNow(Constants.SCENE_MENU);
 		Frames(2);
 	}
@@ -111,7 +110,7 @@ public partial class Host
 			case "key": Input.PressKey(w[1]); Frames(3); break;
 			case "touch": Physics.Touch(Need(w[1]), Need(w[2])); Frames(3); break;
 			case "part": Physics.Separate(Need(w[1]), Need(w[2])); Frames(3); break;
-			case "event": Need(w[1]).SendMessage(w[2], w.Length > 3 ? (object)w[3] : null, SendMessageOptions.RequireReceiver); Frames(3); break;
+			case "event": Need(w[1]).SendMessage(w[2], w.Length > 3 ? Argument(w[3]) : null, SendMessageOptions.RequireReceiver); Frames(3); break;
 			case "state": Need(w[1]).GetComponent<Animator>().SetState(w[2], w.Length > 3 ? F(w[3]) : 0f, 1f); Frames(3); break;
 			case "wait": Wait(F(w[1])); break;
 			case "menus": PrintMenus(); break;
@@ -123,6 +122,9 @@ public partial class Host
 	}
 
 	static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+	// An event's argument: a whole number is passed as an int (an objective, an index), else as text.
+	static object Argument(string s) { int n; return int.TryParse(s, out n) ? (object)n : s; }
 
 	/// <summary>A tap on a button or toggle: its onClick (or a toggle's change), as the UI event system sends it.</summary>
 	public void Tap(GameObject go)

@@ -17,6 +17,9 @@ public partial class Host
 		Resources.Register("uGUIMenus/MissionTypeWriter", BuildMissionTypeWriter);
 		Resources.Register("Effects/BloodSplash", () => Effect("BloodSplash"));
 		Resources.Register("Effects/BloodSplat", () => Effect("BloodSplat"));
+		// The level-fail skip's popups (no listener script in this commit: a title only).
+		Resources.Register("uGUIMenus/LevelSkip", () => Popup("LevelSkip", "Skip this level for 50 coins?"));
+		Resources.Register("uGUIMenus/OutOfCoins", () => Popup("OutOfCoins", "Not enough coins"));
 		RegisterChallengeResources();
 		RegisterWorldResources();
 		RegisterPropsResources();
@@ -27,6 +30,13 @@ public partial class Host
 		GameObject go = Obj(name);
 		go.AddComponent<ParticleSystem>();
 		return go;
+	}
+
+	static GameObject Popup(string name, string title)
+	{
+		GameObject menu = Menu(name, name);
+		Label(menu.transform, "lbl_Title", title);
+		return menu;
 	}
 
 	static void BuildLevelScene()
@@ -114,8 +124,12 @@ public partial class Host
 			safe.AddComponent<BoxCollider>().isTrigger = true;
 		}
 		GameObject fighterSpots = Obj("BullFighterPositions", null, "BullFighterPositions");
-		for (int i = 0; i < 3; i++) Obj("StandingPosition" + (i + 1), fighterSpots.transform, new Vector3(60 * i, 0, 300));
-		BullFighter("BullFighter1", arena.transform, new Vector3(0, 0, 300));
+		// The first two spots are in the arena ahead of the bull's spawn on level 4 (the first level that counts
+		// bullfighters and slows time for the QTE); a matador stands on each, facing the bull.
+		Vector3[] spots = { new Vector3(8, 0, 30), new Vector3(-12, 0, 30), new Vector3(60, 0, 300) };
+		for (int i = 0; i < 3; i++) Obj("StandingPosition" + (i + 1), fighterSpots.transform, spots[i]);
+		BullFighter("BullFighter1", arena.transform, spots[0]);
+		BullFighter("BullFighter2", arena.transform, spots[1]);
 		GameObject fence = Obj("Fence", null, new Vector3(0, 0, 60), "Fence");
 		fence.AddComponent<MeshCollider>().isTrigger = true;
 		GameObject corridor = Obj("EntranceCorridor", null, new Vector3(0, 0, 80), "EntranceCorridor");
@@ -135,6 +149,13 @@ public partial class Host
 		Set(levelManager, "levels", levelObjects);
 		Set(levelManager, "civiliansOutside", outside);
 		Set(levelManager, "civiliansArena", arena);
+
+		// The attack buttons: their script finds the spawned bull when it wakes, so they come after LevelManager.
+		GameObject attack = Obj("AttackButtons");
+		attack.AddComponent<RectTransform>();
+		TempGamePlayButtonScipt attackScript = attack.AddComponent<TempGamePlayButtonScipt>();
+		Btn(attack.transform, "btn_JumpAttack", attackScript, "JumpAttack");
+		Btn(attack.transform, "btn_NormalAttack", attackScript, "NormalAttack");
 	}
 
 	static EventHandler BuildHud(out GameObject pauseButton)
@@ -191,6 +212,10 @@ public partial class Host
 		Set(controller, "frontDustCloud", Obj("FrontDust", bull.transform).AddComponent<ParticleSystem>());
 		Set(controller, "backDustCloud", Obj("BackDust", bull.transform).AddComponent<ParticleSystem>());
 		Set(controller, "aggressiveFootStanceDust", Obj("StanceDust", bull.transform).AddComponent<ParticleSystem>());
+		// The prey detector the attack buttons arm (KillIt), with its jaw and the spot where prey dies.
+		Obj("DyingNPCPosition", bull.transform, new Vector3(0, 0, 3));
+		NPCDetectorCougarEdition detector = Obj("NPCDetector", bull.transform, new Vector3(0, 1, 2), "CougarDetect").AddComponent<NPCDetectorCougarEdition>();
+		detector.Jaw = Obj("Jaw", bull.transform, new Vector3(0, 1, 2), "Jaw").transform;
 		return bull;
 	}
 
@@ -223,7 +248,9 @@ public partial class Host
 		f.AddComponent<Animator>();
 		f.AddComponent<Rigidbody>();
 		f.AddComponent<ConstantForce>();
-		f.AddComponent<BoxCollider>();
+		// The matador's box is a trigger: the bull's charge meets it in OnTriggerEnter.
+		f.AddComponent<BoxCollider>().isTrigger = true;
+		f.transform.rotation = Quaternion.Euler(0, 180, 0);
 		BullFighterController controller = f.AddComponent<BullFighterController>();
 		Set(controller, "speed", 10);
 		Set(controller, "evadeForce", 30f);

@@ -37,6 +37,9 @@ public partial class Host
 		managers.AddComponent<StoreManager>();
 		managers.AddComponent<GCManager>();
 		Obj("MermaidData").AddComponent<InitializeMermaidData>();
+		GameObject device = Obj("DeviceSpecification");
+		device.AddComponent<StaticVariables>();
+		device.AddComponent<DeviceSpecificationCheck>();
 		Obj("UnityAds").AddComponent<UnityAdsExample>();
 		Obj("UnityAdsEventListener").AddComponent<UnityAdsEventListener>();
 		Obj("RewardManager").AddComponent<RewardManager>();

@@ -55,6 +55,7 @@ public class ChallengeManager : SingletonForScripts<ChallengeManager>
 						locationType = "Outdoor";
 				}
 				Variables.selectedChallengeID = selectedChallenge;
+				hideChallenges ();
 				GameObject.FindWithTag("Hud").GetComponent<EventHandler>().setChallengeTimer();
 				challangeArrow.EnableHintArrow ();
 	}

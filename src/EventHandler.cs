@@ -434,6 +434,7 @@ public class EventHandler : MonoBehaviour
 	public void setChallengeTimer()
 	{
 		challengeTimer = Constants.CHALLENGE_TIMER[Variables.currentChallengeArea][Variables.selectedChallengeID];
+		ShowTimer();
 		// The first tick runs immediately, then once every second.
 		InvokeRepeating("decrementTimer", 0.0f, 1);
 		

@@ -128,7 +128,7 @@ public class LevelFailListener : MonoBehaviour {
 				Application.LoadLevel("MenuScene");
 			}
 		}
-		else if (UserPrefs.currentLevel + 1 <= UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1] )
+		else if (UserPrefs.currentLevel + 1 < UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1] )
 		{
 			NextLevel();
 		}

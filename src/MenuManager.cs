@@ -108,6 +108,14 @@ public class MenuManager : SingeltonBase<MenuManager>
 		{
 			levelLoadPending = true;
 			loadingCalled = true;
+			// The level scene's scripts load the progress again, so the level chosen is saved first.
+			UserPrefs.Save();
+			// The missions of the level about to start, as the level listeners set them for the
+			// next one (free mode, level 18, has none in the table).
+			if (UserPrefs.currentLevel < Constants.totalFoodPerLevel.GetLength(1))
+			{
+				Variables.currentMissionCount = Constants.totalFoodPerLevel[UserPrefs.currentEpisode - 1, UserPrefs.currentLevel];
+			}
 			if (SingeltonBase<GameManager>.Instance.GetCurrentGameState() != GameManager.GameState.LOADING)
 			{
 				SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.LOADING);

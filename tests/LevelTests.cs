@@ -1,15 +1,17 @@
-// Level jobs: level start (13), civilians to the target (15), timer and level end (17, 18), pause (19).
+// Level jobs: level start (13), driving (14), civilians to the target (15), bullfighters and the QTE (16),
+// timer, HUD and free mode (17), level end and its rules (18), pause (19).
 using UnityEngine;
 using Xunit;
 
 public class LevelTests
 {
 	// Saved progress picks the level; the menus lead into it (main menu, player, career, level).
-	static Host Enter(int level, int unlocked, float wait = 10)
+	static Host Enter(int level, int unlocked, float wait = 10, int coins = 0)
 	{
 		Host host = TestGame.Start();
 		UserPrefs.currentLevel = level;
 		UserPrefs.unlockLevelsArrays[0] = unlocked;
+		UserPrefs.totalCoins = coins;
 		UserPrefs.Save();
 		host.Start();
 		host.Run("tap btn_Play", "tap btn_Play", "tap btn_Career", "tap btn_Play", "wait " + wait);
@@ -111,5 +113,112 @@ public class LevelTests
 		Assert.Equal(GameManager.GameState.GAMEPLAY, State());
 		host.Run("touch ArenaCivilian2 SafePoint2", "wait 3");
 		Assert.Equal(GameManager.GameState.LEVELFAIL, State());
+	}
+
+	// Corridor camera, the attack buttons arming the detector for a second, and the run and walk sounds.
+	[Fact]
+	public void CorridorsSwitchTheCameraAttackButtonsArmTheBiteAndStepsMakeSounds()
+	{
+		Host host = Enter(0, 1);
+		GameObject bull = GameObject.FindWithTag("Player");
+		Transform rig = bull.transform.Find("EmptyBody");
+		host.Run("touch Player(Clone) EntranceCorridor", "wait 2");
+		Assert.True(Vector3.Distance(new Vector3(1, 3, -5), rig.localPosition) < 0.01f);
+		host.Run("part Player(Clone) EntranceCorridor", "wait 2");
+		Assert.True(Vector3.Distance(new Vector3(0, 4, -8), rig.localPosition) < 0.01f);
+
+		host.Run("tap btn_NormalAttack");
+		NPCDetectorCougarEdition detector = bull.GetComponentInChildren<NPCDetectorCougarEdition>();
+		Assert.True(bull.GetComponent<Animator>().GetBool("NormalAttack"));
+		Assert.True(detector.KillIt);
+		host.Run("wait 1");
+		Assert.False(detector.KillIt);
+
+		host.Run("joystick 0 1", "wait 0.5", "event Player(Clone) PlayFrontDustCloud");
+		Assert.Contains("Sound: RUNSOUND", Engine.Log);
+		Assert.DoesNotContain("Sound: WALKSOUND", Engine.Log);
+		host.Run("joystick 0 0.3", "wait 0.2", "event Player(Clone) PlayWalkSound");
+		Assert.Contains("Sound: WALKSOUND", Engine.Log);
+	}
+
+	// Level 4 (mixed: 1 bullfighter, 1 civilian). A missed QTE makes the matador evade; a hit kills him.
+	[Fact]
+	public void AMatadorFacingTheBullOpensTheQTEMissingItHeEvadesHittingItKillsHim()
+	{
+		Host host = Enter(4, 5);
+		GameObject bull = GameObject.FindWithTag("Player");
+		Animator evader = host.Find("BullFighter2").GetComponent<Animator>();
+		float z = bull.transform.position.z;
+		host.Run("touch Player(Clone) BullFighter2");
+		Assert.True(Variables.isQTEEnabled);
+		Assert.True(Time.timeScale < 1f);
+		host.Run("wait 1");
+		Assert.False(Variables.isQTEEnabled);
+		Assert.True(evader.IsTriggerSet("EvadeLeft") || evader.IsTriggerSet("EvadeRight"));
+		Assert.True(bull.transform.position.z > z + 5);
+		host.Run("wait 2");
+		Assert.True(evader.GetBool("Run"));
+		Assert.False(BullFighterController.nearPlayer);
+		Assert.Equal(1f, Time.timeScale);
+
+		host.Run("touch Player(Clone) ArenaCivilian3", "touch Player(Clone) BullFighter1", "tap btn_QTE");
+		Assert.False(Variables.isQTEEnabled);
+		host.Run("event Player(Clone) KillCivilianEvent");
+		Assert.Equal(1, LevelManager.killCount.bullFighterKillCount);
+		Assert.Contains(" Bones Broken\"", host.OpenMenus());
+		Assert.Contains("txt_BullFightersKilled=\"1\"", host.OpenMenus());
+		host.Run("wait 7");
+		Assert.Equal(GameManager.GameState.LEVELCOMPLETE, State());
+	}
+
+	// Free mode: the camera button cycles the follow distance; 120 s later the run ends paying 10 coins a kill.
+	[Fact]
+	public void FreeModeCountsDownToItsEndScreenAndRestartPlaysItAgain()
+	{
+		Host host = TestGame.Start();
+		UserPrefs.unlockLevelsArrays[0] = 6;
+		UserPrefs.Save();
+		host.Start();
+		host.Run("tap btn_Play", "tap btn_Play", "tap btn_FreeMode", "wait 10");
+		Assert.Equal(LevelManager.LevelType.FREE_MODE, LevelManager.levelType);
+		host.Run("tap btn_Camera");
+		Assert.Equal(2, UserPrefs.currentCameraControl);
+		Assert.Equal(10f, Camera.main.GetComponent<SmoothFollow>().distance);
+		host.Run("touch Player(Clone) ArenaCivilian3", "wait 5");
+		Assert.Contains("txt_Timer=\"1:5", host.OpenMenus());
+		host.Run("wait 110");
+		Assert.Equal(GameManager.GameState.GAMEPLAY, State());
+		host.Run("wait 10");
+		Assert.Equal(GameManager.GameState.FREEMODE, State());
+		Assert.Equal(10, UserPrefs.totalCoins);
+
+		host.Run("tap btn_Restart", "wait 10");
+		Assert.Equal(GameManager.GameState.GAMEPLAY, State());
+		Assert.Equal(18, UserPrefs.currentLevel);
+	}
+
+	// Skip after a failure: free to an unlocked next level; else the paid skip with 50 coins, out of coins below.
+	[Fact]
+	public void SkipGoesToAnUnlockedNextLevelElseOffersThePaidSkipOrOutOfCoins()
+	{
+		foreach (int coins in new[] { 50, 49 })
+		{
+			Host host = Fail(Enter(2, 3, coins: coins));
+			host.Run("tap btn_Skip");
+			Assert.Equal(2, UserPrefs.currentLevel);
+			Assert.Contains(coins >= 50 ? "LevelSkip" : "OutOfCoins", host.OpenMenus());
+			Assert.DoesNotContain("LevelFail", host.OpenMenus());
+		}
+		Host again = Fail(Enter(2, 4));
+		again.Run("tap btn_Skip", "wait 10");
+		Assert.Equal(3, UserPrefs.currentLevel);
+		Assert.Equal(GameManager.GameState.GAMEPLAY, State());
+	}
+
+	static Host Fail(Host host)
+	{
+		host.Run("touch ArenaCivilian1 SafePoint1", "touch ArenaCivilian2 SafePoint2", "wait 3");
+		Assert.Equal(GameManager.GameState.LEVELFAIL, State());
+		return host;
 	}
 }

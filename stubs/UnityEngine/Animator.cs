@@ -18,7 +18,7 @@ namespace UnityEngine
 	{
 		static Dictionary<int, string> names = new Dictionary<int, string>();
 		[NonSerialized] Dictionary<string, object> parameters = new Dictionary<string, object>();
-		[NonSerialized] List<StateMachineBehaviour> behaviours = new List<StateMachineBehaviour>();
+		[NonSerialized] List<KeyValuePair<string, StateMachineBehaviour>> behaviours = new List<KeyValuePair<string, StateMachineBehaviour>>();
 		[NonSerialized] AnimatorStateInfo state;
 		/// <summary>Host side: the states of the controller, as the editor made them.</summary>
 		public List<string> states = new List<string>();
@@ -59,15 +59,22 @@ namespace UnityEngine
 		public void Play(string stateName, int layer, float normalizedTime) { SetState(stateName, normalizedTime, state.length); }
 
 		// Host side.
-		public void AddBehaviour(StateMachineBehaviour behaviour) { behaviours.Add(behaviour); }
-		/// <summary>Enters a state: the behaviours get OnStateExit for the old one and OnStateEnter for the new.</summary>
+		/// <summary>Host side: a behaviour on a state of the controller, as the editor attaches it.</summary>
+		public void AddBehaviour(string stateName, StateMachineBehaviour behaviour)
+		{
+			behaviours.Add(new KeyValuePair<string, StateMachineBehaviour>(stateName, behaviour));
+			if (!states.Contains(stateName)) states.Add(stateName);
+		}
+		/// <summary>Enters a state: the old state's behaviours get OnStateExit, the new one's OnStateEnter.</summary>
 		public void SetState(string stateName, float normalizedTime, float length)
 		{
 			AnimatorStateInfo old = state;
 			state = new AnimatorStateInfo { stateName = stateName, normalizedTime = normalizedTime, length = length };
 			if (old.stateName == stateName) return;
-			if (old.stateName != null) foreach (StateMachineBehaviour b in behaviours.ToArray()) b.OnStateExit(this, old, 0);
-			foreach (StateMachineBehaviour b in behaviours.ToArray()) b.OnStateEnter(this, state, 0);
+			foreach (KeyValuePair<string, StateMachineBehaviour> b in behaviours.ToArray())
+				if (b.Key == old.stateName) b.Value.OnStateExit(this, old, 0);
+			foreach (KeyValuePair<string, StateMachineBehaviour> b in behaviours.ToArray())
+				if (b.Key == stateName) b.Value.OnStateEnter(this, state, 0);
 		}
 		public string Parameters()
 		{

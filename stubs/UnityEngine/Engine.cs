@@ -277,7 +277,7 @@ namespace UnityEngine
 				bool engineType = t.Assembly == engineAssembly;
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsNotSerialized || f.IsInitOnly) continue;
+					if ((f.Attributes & FieldAttributes.NotSerialized) != 0 || f.IsInitOnly) continue;
 					if (!engineType && !f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) continue;
 					if (!Serializable(f.FieldType)) continue;
 					f.SetValue(dst, CloneValue(f.GetValue(src), f.FieldType, map, false));

@@ -51,7 +51,7 @@ namespace UnityEngine
 			Object[] all = FindObjectsOfType(type);
 			return all.Length > 0 ? all[0] : null;
 		}
-		public static T[] FindObjectsOfType<T>() where T : Object { return Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o); }
+		public static T[] FindObjectsOfType<T>() where T : Object { return (T[])FindObjectsOfType(typeof(T)); }
 		public static Object[] FindObjectsOfType(Type type)
 		{
 			List<Object> found = new List<Object>();
@@ -60,9 +60,12 @@ namespace UnityEngine
 				if (!go.activeInHierarchy) continue;
 				if (type.IsInstanceOfType(go)) found.Add(go);
 				foreach (Component c in go.components)
-					if (type.IsInstanceOfType(c) && !(c is Behaviour b && !b.enabled)) found.Add(c);
+					if (type.IsInstanceOfType(c)) found.Add(c);
 			}
-			return found.ToArray();
+			// The array is of the requested type, so callers may cast it.
+			Array typed = Array.CreateInstance(type, found.Count);
+			for (int i = 0; i < found.Count; i++) typed.SetValue(found[i], i);
+			return (Object[])typed;
 		}
 	}
 
