@@ -5,16 +5,7 @@ using Xunit;
 
 public class ChallengeTests
 {
-	static Host Enter(int level, float wait = 10)
-	{
-		Host host = TestGame.Start();
-		UserPrefs.currentLevel = level;
-		UserPrefs.unlockLevelsArrays[0] = level + 1;
-		UserPrefs.Save();
-		host.Start();
-		host.Run("tap btn_Play", "tap btn_Play", "tap btn_Career", "tap btn_Play", "wait " + wait);
-		return host;
-	}
+	static Host Enter(int level, float wait = 10) { return TestGame.EnterLevel(level, level + 1, wait); }
 
 	// Entering the area, starting its quest and waiting out the countdown.
 	static void StartQuest(Host host, string area)
@@ -36,6 +27,8 @@ public class ChallengeTests
 		Assert.Null(host.Find("ChallengeArea1"));
 		Assert.Contains("txt_Timer=\"4:59\"", host.OpenMenus());
 		Assert.Equal(1f, Alpha(host, "txt_Timer"));
+		Assert.True(Variables.hintActive);
+		Assert.True(host.Find("ArrowMesh").GetComponent<MeshRenderer>().enabled);
 
 		host.Run("event ChallengeManager updateChallenge " + Constants.ARROW_TARGETS[1][0], "wait 3");
 		Assert.Contains("QuestComplete(Clone): lbl_Title=\"Quest Complete\", txt_coins=\"30\", txt_gems=\"0\"", host.OpenMenus());

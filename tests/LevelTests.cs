@@ -5,18 +5,7 @@ using Xunit;
 
 public class LevelTests
 {
-	// Saved progress picks the level; the menus lead into it (main menu, player, career, level).
-	static Host Enter(int level, int unlocked, float wait = 10, int coins = 0)
-	{
-		Host host = TestGame.Start();
-		UserPrefs.currentLevel = level;
-		UserPrefs.unlockLevelsArrays[0] = unlocked;
-		UserPrefs.totalCoins = coins;
-		UserPrefs.Save();
-		host.Start();
-		host.Run("tap btn_Play", "tap btn_Play", "tap btn_Career", "tap btn_Play", "wait " + wait);
-		return host;
-	}
+	static Host Enter(int level, int unlocked, float wait = 10, int coins = 0) { return TestGame.EnterLevel(level, unlocked, wait, coins); }
 
 	static GameManager.GameState State() { return GameManager.Instance.GetCurrentGameState(); }
 

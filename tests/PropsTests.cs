@@ -7,16 +7,7 @@ using Xunit;
 
 public class PropsTests
 {
-	static Host Enter(int level = 0, float wait = 10)
-	{
-		Host host = TestGame.Start();
-		UserPrefs.currentLevel = level;
-		UserPrefs.unlockLevelsArrays[0] = level + 1;
-		UserPrefs.Save();
-		host.Start();
-		host.Run("tap btn_Play", "tap btn_Play", "tap btn_Career", "tap btn_Play", "wait " + wait);
-		return host;
-	}
+	static Host Enter(int level = 0, float wait = 10) { return TestGame.EnterLevel(level, level + 1, wait); }
 
 	static object Field(object target, string name)
 	{

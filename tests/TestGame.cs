@@ -13,6 +13,19 @@ public static class TestGame
 		return host;
 	}
 
+	/// <summary>Saved progress picks the level; the menus lead into it (main menu, player, career, level).</summary>
+	public static Host EnterLevel(int level, int unlocked, float wait = 10, int coins = 0)
+	{
+		Host host = Start();
+		UserPrefs.currentLevel = level;
+		UserPrefs.unlockLevelsArrays[0] = unlocked;
+		UserPrefs.totalCoins = coins;
+		UserPrefs.Save();
+		host.Start();
+		host.Run("tap btn_Play", "tap btn_Play", "tap btn_Career", "tap btn_Play", "wait " + wait);
+		return host;
+	}
+
 	public static void Run(this Host host, params string[] commands)
 	{
 		foreach (string command in commands)

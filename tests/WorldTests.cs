@@ -6,20 +6,11 @@ using Xunit;
 
 public class WorldTests
 {
-	static Host Enter(int level, float wait = 10)
-	{
-		Host host = TestGame.Start();
-		UserPrefs.currentLevel = level;
-		UserPrefs.unlockLevelsArrays[0] = level + 1;
-		UserPrefs.Save();
-		host.Start();
-		host.Run("tap btn_Play", "tap btn_Play", "tap btn_Career", "tap btn_Play", "wait " + wait);
-		return host;
-	}
+	static Host Enter(int level, float wait = 10) { return TestGame.EnterLevel(level, level + 1, wait); }
 
 	static void NoFaults()
 	{
-		string faults = string.Join("\n", Engine.Log.Where(l => l.StartsWith("Exception") && !l.Contains("TutorialDetector")));
+		string faults = string.Join("\n", Engine.Log.Where(l => l.StartsWith("Exception")));
 		Assert.Equal("", faults);
 	}
 
