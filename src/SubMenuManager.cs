@@ -45,19 +45,6 @@ public class SubMenuManager : SingeltonBase<SubMenuManager>
 	private GameObject popup;
 	private GameObject background;
 
-	/// <summary>
-	/// The menu on top: the open popup, else the open menu, else null.
-	/// </summary>
-	public GameObject CurrentMenu
-	{
-		get
-		{
-			if (popup != null) return popup;
-			if (menu != null) return menu;
-			return null;
-		}
-	}
-
 	public void SwitchMenu(GameManager.GameState state)
 	{
 		bool isPopup = popupStates.Contains(state);
