@@ -202,27 +202,16 @@ public class Player : MonoBehaviour
 	}
 
 	// Receivers of PlayerIsOnLandOrWater's messages: each switches the Animator to one movement.
-	public void RunActive()
-	{
-		Animator animator = GetComponent<Animator>();
-		animator.SetBool("Run", true);
-		animator.SetBool("Walk", false);
-		animator.SetBool("Swim", false);
-	}
+	public void RunActive() { SetMovement("Run"); }
+	public void WalkActive() { SetMovement("Walk"); }
+	public void SwimActive() { SetMovement("Swim"); }
 
-	public void WalkActive()
+	void SetMovement(string movement)
 	{
 		Animator animator = GetComponent<Animator>();
-		animator.SetBool("Run", false);
-		animator.SetBool("Walk", true);
-		animator.SetBool("Swim", false);
-	}
-
-	public void SwimActive()
-	{
-		Animator animator = GetComponent<Animator>();
-		animator.SetBool("Run", false);
-		animator.SetBool("Walk", false);
-		animator.SetBool("Swim", true);
+		foreach (string m in new[] { "Run", "Walk", "Swim" })
+		{
+			animator.SetBool(m, m == movement);
+		}
 	}
 }
