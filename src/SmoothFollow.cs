@@ -45,7 +45,7 @@ public class SmoothFollow : MonoBehaviour
 
 		float wantedRotationAngle = target.eulerAngles.y;
 		float wantedHeight = target.position.y + height;
-		float currentRotationAngle = LerpAngle(transform.eulerAngles.y, wantedRotationAngle, rotationDamping * Time.deltaTime);
+		float currentRotationAngle = Mathf.LerpAngle(transform.eulerAngles.y, wantedRotationAngle, rotationDamping * Time.deltaTime);
 		float currentHeight = Mathf.Lerp(transform.position.y, wantedHeight, heightDamping * Time.deltaTime);
 
 		// Variables.cameraDistance is the extra distance that grows while the player moves
@@ -64,15 +64,5 @@ public class SmoothFollow : MonoBehaviour
 			player = playerObject != null ? playerObject.transform : null;
 		}
 		return player;
-	}
-
-	static float LerpAngle(float a, float b, float t)
-	{
-		float delta = Mathf.Repeat(b - a, 360f);
-		if (delta > 180f)
-		{
-			delta -= 360f;
-		}
-		return a + delta * Mathf.Clamp01(t);
 	}
 }
