@@ -1,6 +1,8 @@
 // The menu scene (Constants.SCENE_MENU) and the menu prefabs under Resources "uGUIMenus/", built as
 // the editor would have saved them: objects, names, tags, components, wired fields, button bindings.
+using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -23,6 +25,14 @@ public partial class Host
 		Resources.Register("uGUIMenus/RateUs", BuildRateUs);
 		Resources.Register("uGUIMenus/LevelRateUs", BuildLevelRateUs);
 		Resources.Register("uGUIMenus/TweetPopup", BuildTweetPopup);
+		Resources.Register("uGUIMenus/Background", () => Menu("Background"));
+		// Blank clips for the SoundManager's sounds, one a name of its sound enums.
+		foreach (Type sounds in new[] { typeof(GameManager.SoundState), typeof(SoundManager.playerSounds), typeof(SoundManager.NPCTYPE), typeof(SoundManager).GetNestedType("otherSounds", BindingFlags.NonPublic) })
+			foreach (string sound in Enum.GetNames(sounds))
+			{
+				string name = sound;
+				Resources.Register("Sounds/" + name, () => AudioClip.Create(name));
+			}
 	}
 
 	static void BuildMenuScene()

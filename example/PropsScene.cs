@@ -7,6 +7,12 @@ public partial class Host
 {
 	static void RegisterPropsResources()
 	{
+		Resources.Register("uGUIMenus/DecorateHomePopup", () =>
+		{
+			GameObject popup = Menu("DecorateHomePopup");
+			Label(Obj("Panel", popup.transform).transform, "lbl_congratulations");
+			return popup;
+		});
 		Resources.Register("Effects/Fire2", () => Effect("Fire2"));
 		// Sparks burst once and clean themselves up.
 		Resources.Register("Sparks", () =>
@@ -99,6 +105,10 @@ public partial class Host
 	static void BuildBreakables()
 	{
 		GameObject props = Obj("Breakables");
+		// A collectible's outline: touching it tells what to find.
+		GameObject silhouette = Obj("lampSilhoutte", props.transform, new Vector3(20, 0, 40));
+		silhouette.AddComponent<BoxCollider>().isTrigger = true;
+		silhouette.AddComponent<SilhoutteController>();
 		GameObject shard = Body("FenceShard1", props.transform, new Vector3(10, 0, 40));
 		shard.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 		shard.AddComponent<FenceShardController>();

@@ -29,8 +29,7 @@ public class SubMenuManager : SingeltonBase<SubMenuManager>
 		{ GameManager.GameState.THANKYOU, "LevelThankyou" },
 		{ GameManager.GameState.LEVELSKIP, "LevelSkip" },
 		{ GameManager.GameState.OUTOFCOINS, "OutOfCoins" },
-		{ GameManager.GameState.LOADING, "Loading" },
-		{ GameManager.GameState.STORE, "Store" }
+		{ GameManager.GameState.LOADING, "Loading" }
 	};
 
 	// After a purchase the thank-you popup sits over the store or selection menu (the selection
