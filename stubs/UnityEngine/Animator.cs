@@ -10,7 +10,6 @@ namespace UnityEngine
 		internal string stateName;
 		public float normalizedTime;
 		public float length;
-		public int fullPathHash { get { return Animator.StringToHash(stateName ?? ""); } }
 		public bool IsName(string name) { return stateName == name; }
 	}
 
@@ -23,7 +22,6 @@ namespace UnityEngine
 		/// <summary>Host side: the states of the controller, as the editor made them.</summary>
 		public List<string> states = new List<string>();
 		public float speed = 1f;
-		public bool applyRootMotion;
 
 		public static int StringToHash(string name)
 		{
@@ -43,11 +41,8 @@ namespace UnityEngine
 		public void SetFloat(string name, float value, float dampTime, float deltaTime) { SetFloat(name, value); }
 		public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) && v is float f ? f : 0f; }
 		public float GetFloat(int id) { return GetFloat(Name(id)); }
-		public void SetInteger(string name, int value) { parameters[name] = value; }
-		public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) && v is int i ? i : 0; }
 		public void SetTrigger(string name) { parameters[name] = "trigger"; }
 		public void SetTrigger(int id) { SetTrigger(Name(id)); }
-		public void ResetTrigger(string name) { parameters.Remove(name); }
 		/// <summary>Whether a trigger is set and not yet used (host side: a transition consumes it).</summary>
 		public bool IsTriggerSet(string name) { object v; return parameters.TryGetValue(name, out v) && v is string; }
 
@@ -75,13 +70,6 @@ namespace UnityEngine
 				if (b.Key == old.stateName) b.Value.OnStateExit(this, old, 0);
 			foreach (KeyValuePair<string, StateMachineBehaviour> b in behaviours.ToArray())
 				if (b.Key == stateName) b.Value.OnStateEnter(this, state, 0);
-		}
-		public string Parameters()
-		{
-			List<string> list = new List<string>();
-			foreach (KeyValuePair<string, object> kv in parameters) list.Add(kv.Key + "=" + kv.Value);
-			list.Sort(StringComparer.Ordinal);
-			return string.Join(" ", list);
 		}
 	}
 }

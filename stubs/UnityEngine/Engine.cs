@@ -15,13 +15,11 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
-		internal string methodName;
 		internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal object waiting;
 		internal float resumeAt;
 		internal int waitFrame;
 		internal bool done;
-		internal bool Runs(IEnumerator routine) { foreach (IEnumerator e in stack) if (e == routine) return true; return false; }
 	}
 
 	public static class Engine
@@ -382,7 +380,6 @@ namespace UnityEngine
 			invokes.Add(new Invocation { owner = owner, method = method, due = Time.time + time, repeat = repeat });
 		}
 		internal static void CancelInvoke(MonoBehaviour owner, string method) { invokes.RemoveAll(i => i.owner == owner && (method == null || i.method == method)); }
-		internal static bool IsInvoking(MonoBehaviour owner, string method) { return invokes.Exists(i => i.owner == owner && (method == null || i.method == method)); }
 
 		static void RunInvokes()
 		{
@@ -397,9 +394,9 @@ namespace UnityEngine
 			}
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName = null)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			Coroutine co = new Coroutine { owner = owner, methodName = methodName };
+			Coroutine co = new Coroutine { owner = owner };
 			co.stack.Push(routine);
 			if (!owner.gameObject.activeInHierarchy)
 			{

@@ -13,8 +13,6 @@ namespace UnityEngine
 		string objectName;
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
-		public HideFlags hideFlags { get; set; }
-		public int GetInstanceID() { return instanceID; }
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 		public override bool Equals(object other) { return ReferenceEquals(this, other); }
 		public override int GetHashCode() { return instanceID; }
@@ -68,8 +66,6 @@ namespace UnityEngine
 			return (Object[])typed;
 		}
 	}
-
-	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 52, HideAndDontSave = 61 }
 
 	public class ScriptableObject : Object
 	{

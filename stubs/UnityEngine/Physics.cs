@@ -75,16 +75,13 @@ namespace UnityEngine
 	public class BoxCollider : Collider { public Vector3 center; public Vector3 size = Vector3.one; }
 	public class SphereCollider : Collider { public Vector3 center; public float radius = 0.5f; }
 	public class CapsuleCollider : Collider { public Vector3 center; public float radius = 0.5f; public float height = 2f; }
-	public class MeshCollider : Collider { public bool convex; }
+	public class MeshCollider : Collider { }
 
 	public class CharacterController : Collider
 	{
-		public bool isGrounded = true;
 		public Vector3 center;
-		public CollisionFlags Move(Vector3 motion) { transform.position += motion; return CollisionFlags.None; }
-		public bool SimpleMove(Vector3 speed) { transform.position += speed * Time.deltaTime; return isGrounded; }
+		public void Move(Vector3 motion) { transform.position += motion; }
 	}
-	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
 
 	public class WheelCollider : Collider
 	{

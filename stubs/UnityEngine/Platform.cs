@@ -48,7 +48,6 @@ namespace UnityEngine
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
 		public TouchPhase phase;
 	}
@@ -56,7 +55,7 @@ namespace UnityEngine
 	public static class Input
 	{
 		static HashSet<string> keysDown = new HashSet<string>();
-		static bool[] mouseDown = new bool[3], mouseUp = new bool[3], mouseHeld = new bool[3];
+		static bool[] mouseDown = new bool[3], mouseUp = new bool[3];
 		static List<Touch> touches = new List<Touch>();
 		public static Vector3 mousePosition;
 
@@ -64,14 +63,13 @@ namespace UnityEngine
 		public static bool GetKeyDown(string name) { return keysDown.Contains(name.ToLowerInvariant()); }
 		public static bool GetMouseButtonDown(int button) { return mouseDown[button]; }
 		public static bool GetMouseButtonUp(int button) { return mouseUp[button]; }
-		public static bool GetMouseButton(int button) { return mouseHeld[button]; }
 		public static int touchCount { get { return touches.Count; } }
 		public static Touch GetTouch(int index) { return touches[index]; }
 
 		// Host side: what the player does in the coming frame.
 		public static void PressKey(string name) { keysDown.Add(name.ToLowerInvariant()); }
-		public static void PressMouse(int button, Vector3 position) { mousePosition = position; mouseDown[button] = true; mouseHeld[button] = true; }
-		public static void ReleaseMouse(int button, Vector3 position) { mousePosition = position; mouseUp[button] = true; mouseHeld[button] = false; }
+		public static void PressMouse(int button, Vector3 position) { mousePosition = position; mouseDown[button] = true; }
+		public static void ReleaseMouse(int button, Vector3 position) { mousePosition = position; mouseUp[button] = true; }
 		public static void SetTouch(Vector2 position, TouchPhase phase) { touches.Clear(); touches.Add(new Touch { position = position, phase = phase }); }
 
 		internal static void EndFrame()
@@ -81,7 +79,7 @@ namespace UnityEngine
 			touches.RemoveAll(t => t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled);
 			for (int i = 0; i < touches.Count; i++) { Touch t = touches[i]; t.phase = TouchPhase.Stationary; touches[i] = t; }
 		}
-		internal static void Reset() { keysDown.Clear(); touches.Clear(); mouseDown = new bool[3]; mouseUp = new bool[3]; mouseHeld = new bool[3]; mousePosition = Vector3.zero; }
+		internal static void Reset() { keysDown.Clear(); touches.Clear(); mouseDown = new bool[3]; mouseUp = new bool[3]; mousePosition = Vector3.zero; }
 	}
 
 	public static class Resources
@@ -119,9 +117,6 @@ namespace UnityEngine
 		public static float GetFloat(string key, float defaultValue) { string v; return values.TryGetValue(key, out v) && v[0] == 'f' ? float.Parse(v.Substring(1), System.Globalization.CultureInfo.InvariantCulture) : defaultValue; }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { string v; return values.TryGetValue(key, out v) && v[0] == 's' ? v.Substring(1) : defaultValue; }
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteKey(string key) { values.Remove(key); }
-		public static void DeleteAll() { values.Clear(); }
 
 		public static void Save()
 		{

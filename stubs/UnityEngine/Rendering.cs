@@ -76,7 +76,6 @@ namespace UnityEngine
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public Color GetColor(string propertyName) { Property p = Props.Find(x => x.name == propertyName); return p.name == null ? Color.clear : p.color; }
 		public void SetColor(string propertyName, Color value) { int i = Find(propertyName); Property p = properties[i]; p.color = value; properties[i] = p; }
-		public Vector2 GetTextureOffset(string propertyName) { Property p = Props.Find(x => x.name == propertyName); return p.offset; }
 		public void SetTextureOffset(string propertyName, Vector2 offset) { int i = Find(propertyName); Property p = properties[i]; p.offset = offset; properties[i] = p; }
 	}
 
@@ -118,7 +117,6 @@ namespace UnityEngine
 		// Coordinates outside the texture repeat, as with the default wrap mode.
 		int Index(int x, int y) { return ((y % h + h) % h) * w + (x % w + w) % w; }
 		public void SetPixel(int x, int y, Color color) { pixels[Index(x, y)] = color; }
-		public Color GetPixel(int x, int y) { return pixels[Index(x, y)]; }
 		public void SetPixels(Color[] colors) { SetPixels(colors, 0); }
 		public void SetPixels(Color[] colors, int miplevel)
 		{
@@ -215,7 +213,6 @@ namespace UnityEngine
 		public Vector3[] vertices { get { return (Vector3[])(m_Vertices ?? new Vector3[0]).Clone(); } set { m_Vertices = (Vector3[])value.Clone(); } }
 		public Vector3[] normals { get { return (Vector3[])(m_Normals ?? new Vector3[0]).Clone(); } set { m_Normals = (Vector3[])value.Clone(); } }
 		public int[] triangles { get { return (int[])(m_Triangles ?? new int[0]).Clone(); } set { m_Triangles = (int[])value.Clone(); } }
-		public int vertexCount { get { return m_Vertices == null ? 0 : m_Vertices.Length; } }
 
 		// Each vertex gets the normalised sum of the normals of the triangles that use it.
 		public void RecalculateNormals()
@@ -253,7 +250,6 @@ namespace UnityEngine
 	{
 		public float fieldOfView = 60f;
 		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000f;
 		public Color backgroundColor = new Color(0.19f, 0.3f, 0.47f, 0f);
 		public RenderTexture targetTexture;
 		float[] m_LayerCullDistances = new float[32];

@@ -41,9 +41,6 @@ namespace UnityEngine
 
 namespace UnityEngine.Events
 {
-	public delegate void UnityAction();
-	public delegate void UnityAction<T0>(T0 arg0);
-
 	// One listener as the editor saves it: a target, a method name and an optional fixed argument.
 	[Serializable]
 	sealed class PersistentCall
@@ -125,7 +122,6 @@ namespace UnityEngine.Events
 	public abstract class UnityEventBase
 	{
 		List<PersistentCall> persistentCalls = new List<PersistentCall>();
-		[NonSerialized] internal List<Delegate> listeners;
 
 		/// <summary>Adds a listener as the editor saves it: a method (public or private) on the target component, or on the
 		/// MonoBehaviours of a target GameObject (or the GameObject's own), given the fixed argument (int, float, string, bool
@@ -157,18 +153,12 @@ namespace UnityEngine.Events
 			return false;
 		}
 
-		public void RemoveAllListeners() { listeners = null; }
-
-		internal void AddRuntime(Delegate call) { (listeners ?? (listeners = new List<Delegate>())).Add(call); }
-		internal void RemoveRuntime(Delegate call) { if (listeners != null) listeners.Remove(call); }
-
-		// Persistent calls first, then runtime ones; an exception is logged and ends the invocation, as the event system does.
-		internal void Run(bool hasValue, object value, Action<Delegate> callRuntime)
+		// An exception is logged and ends the invocation, as the event system does.
+		internal void Run(bool hasValue, object value)
 		{
 			try
 			{
 				if (persistentCalls != null) foreach (PersistentCall call in persistentCalls.ToArray()) call.Invoke(hasValue, value);
-				if (listeners != null) foreach (Delegate d in listeners.ToArray()) callRuntime(d);
 			}
 			catch (Exception e) { Debug.LogException(e is TargetInvocationException && e.InnerException != null ? e.InnerException : e); }
 		}
@@ -177,17 +167,13 @@ namespace UnityEngine.Events
 	[Serializable]
 	public class UnityEvent : UnityEventBase
 	{
-		public void AddListener(UnityAction call) { AddRuntime(call); }
-		public void RemoveListener(UnityAction call) { RemoveRuntime(call); }
-		public void Invoke() { Run(false, null, d => ((UnityAction)d)()); }
+		public void Invoke() { Run(false, null); }
 	}
 
 	[Serializable]
 	public abstract class UnityEvent<T0> : UnityEventBase
 	{
-		public void AddListener(UnityAction<T0> call) { AddRuntime(call); }
-		public void RemoveListener(UnityAction<T0> call) { RemoveRuntime(call); }
-		public void Invoke(T0 arg0) { Run(true, arg0, d => ((UnityAction<T0>)d)(arg0)); }
+		public void Invoke(T0 arg0) { Run(true, arg0); }
 	}
 }
 
@@ -252,15 +238,6 @@ namespace UnityEngine.UI
 		public bool interactable { get { return interactableValue; } set { interactableValue = value; } }
 		/// <summary>The button's image; unless set, the Image on the same object (the editor's default).</summary>
 		public Image image { get { return imageRef != null ? imageRef : GetComponent<Image>(); } set { imageRef = value; } }
-
-		public virtual bool IsInteractable()
-		{
-			if (!interactableValue) return false;
-			for (Transform t = transform; t != null; t = t.parent)
-				foreach (CanvasGroup g in t.gameObject.GetComponents<CanvasGroup>())
-					if (g.enabled && !g.interactable) return false;
-			return true;
-		}
 	}
 
 	public class Button : Selectable
