@@ -30,7 +30,8 @@ public partial class Host
 		Engine.LogWritten += line => output.WriteLine("  log: " + line);
 		RegisterScenes();
 		Engine.LoadSceneNow(Constants.SCENE_MENU);
-		Frames(2);
+		// The scene's Starts, then the menu that MenuManager opens a frame later, then that menu's Starts.
+		Frames(3);
 	}
 
 	// A new process starts with every static at its initial value: the game's and the plug-ins'.
@@ -107,12 +108,14 @@ public partial class Host
 				foreach (EasyMobileJoystick j in UnityEngine.Object.FindObjectsOfType<EasyMobileJoystick>())
 					j.position = new Vector2(F(w[1]), F(w[2]));
 				break;
+			case "ad": UnityAdsHelper.nextResult = w[1]; break;
 			case "key": Input.PressKey(w[1]); Frames(3); break;
 			case "touch": Physics.Touch(Need(w[1]), Need(w[2])); Frames(3); break;
 			case "part": Physics.Separate(Need(w[1]), Need(w[2])); Frames(3); break;
 			case "event": Need(w[1]).SendMessage(w[2], w.Length > 3 ? Argument(w[3]) : null, SendMessageOptions.RequireReceiver); Frames(3); break;
 			case "state": Need(w[1]).GetComponent<Animator>().SetState(w[2], w.Length > 3 ? F(w[3]) : 0f, 1f); Frames(3); break;
 			case "wait": Wait(F(w[1])); break;
+			case "show": Show(Need(line.Trim().Substring(5).Trim())); break;
 			case "menus": PrintMenus(); break;
 			case "prefs": PrintPrefs(); break;
 			case "restart": Start(); break;
@@ -159,6 +162,21 @@ public partial class Host
 	{
 		output.WriteLine("  state: " + GameManager.Instance.GetCurrentGameState() + " (previous " + GameManager.Instance.GetPreviousGameState() + "), scene " + Application.loadedLevelName + ", timeScale " + Time.timeScale);
 		foreach (string m in Menus()) output.WriteLine("  menu " + m);
+	}
+
+	// An object as a person would see it in the editor: where it is, how it turns, its animator's
+	// parameters and its components (those switched off marked).
+	void Show(GameObject go)
+	{
+		Transform t = go.transform;
+		output.WriteLine("  " + go.name + (go.activeInHierarchy ? " active" : " inactive") + ", position " + t.position + ", rotation " + t.eulerAngles);
+		Animator animator = go.GetComponent<Animator>();
+		if (animator != null && animator.Parameters.Count > 0) output.WriteLine("  animator: " + string.Join(", ", animator.Parameters.Select(p => p.Key + "=" + p.Value)));
+		output.WriteLine("  components: " + string.Join(", ", go.GetComponents<Component>().Select(c =>
+		{
+			PropertyInfo enabled = c.GetType().GetProperty("enabled");
+			return c.GetType().Name + (enabled != null && !(bool)enabled.GetValue(c) ? " (off)" : "");
+		})));
 	}
 
 	void PrintPrefs()

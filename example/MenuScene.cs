@@ -78,24 +78,38 @@ public partial class Host
 		BuildMenuCats();
 	}
 
-	// The cats on show in the selection menu: the first three wear what the outfit toggles choose.
+	// The cats on show in the selection menu: the first three wear what the outfit toggles choose,
+	// the fluffy and the normal cat's models show the saved outfit when the menu scene opens.
 	static void BuildMenuCats()
 	{
 		GameObject cats = Obj("MenuMermaids");
 		for (int i = 0; i < Variables.totalCats; i++)
 		{
 			GameObject cat = Obj("Mermaid" + (i + 1), cats.transform, new Vector3(-8 + 2 * i, 0, 6));
+			if (i == 3)
+			{
+				Transform head = Bones(cat.transform, "Bip01/Bip01 Pelvis/Bip01 Spine/Bip01 Spine1/Bip01 Neck/Bip01 Head");
+				HatsAndGlasses(head);
+				string[] feet = { "Bip01 L Thigh/Bip01 L Calf/Bip01 L HorseLink/Bip01 L Foot/ShoesRL", "Bip01 R Thigh/Bip01 R Calf/Bip01 R HorseLink/Bip01 R Foot/ShoesRR",
+					"Bip01 Spine/Bip01 Spine1/Bip01 Neck/Bip01 L Clavicle/Bip01 L UpperArm/Bip01 L Forearm/Bip01 L Hand/ShoesFL", "Bip01 Spine/Bip01 Spine1/Bip01 Neck/Bip01 R Clavicle/Bip01 R UpperArm/Bip01 R Forearm/Bip01 R Hand/ShoesFR" };
+				foreach (string foot in feet)
+				{
+					Transform shoes = Bones(cat.transform, "Bip01/Bip01 Pelvis/" + foot);
+					foreach (string shoe in new[] { "Canvas", "Clone", "Leather", "Moza", "Santa" })
+						Obj(shoe + foot.Substring(foot.Length - 2), shoes).AddComponent<MeshRenderer>().enabled = false;
+				}
+				cat.AddComponent<FlufflyCatOutfitController>();
+			}
+			if (i == 4)
+			{
+				HatsAndGlasses(Bones(cat.transform, "Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Spine2/Bip001 Neck/Bip001 Neck1/Bip001 Head"));
+				cat.AddComponent<NormalCatOutfitController>();
+			}
 			if (i >= 3) continue;
 			CuteCatOutfitController outfit = cat.AddComponent<CuteCatOutfitController>();
-			outfit.hatContainer = Obj("Hats", cat.transform).transform;
-			for (int h = 1; h <= 5; h++) Obj("Hat" + h, outfit.hatContainer).AddComponent<MeshRenderer>().enabled = false;
-			outfit.glassesContainer = Obj("Glasses", cat.transform).transform;
-			for (int g = 1; g <= 5; g++)
-			{
-				GameObject glasses = Obj("Glasses" + g, outfit.glassesContainer);
-				if (g == 1) glasses.AddComponent<MeshRenderer>().enabled = false;
-				else for (int part = 0; part < 2; part++) Obj("Lens" + part, glasses.transform).AddComponent<MeshRenderer>().enabled = false;
-			}
+			HatsAndGlasses(cat.transform);
+			outfit.hatContainer = cat.transform.Find("Hats");
+			outfit.glassesContainer = cat.transform.Find("Glasses");
 			GameObject hair = Obj("Hair", cat.transform);
 			hair.AddComponent<MeshRenderer>();
 			HairTextureHandler hairTexture = hair.AddComponent<HairTextureHandler>();
@@ -108,6 +122,29 @@ public partial class Host
 		}
 	}
 
+	// A model's bones down a "a/b/c" path, made where missing.
+	static Transform Bones(Transform model, string path)
+	{
+		Transform bone = model;
+		foreach (string name in path.Split('/')) bone = bone.Find(name) ?? Obj(name, bone).transform;
+		return bone;
+	}
+
+	// The hat and glasses containers with every item hidden (the glasses' first item is one mesh,
+	// the others two lenses).
+	static void HatsAndGlasses(Transform head)
+	{
+		Transform hats = Obj("Hats", head).transform;
+		for (int h = 1; h <= 5; h++) Obj("Hat" + h, hats).AddComponent<MeshRenderer>().enabled = false;
+		Transform glassesContainer = Obj("Glasses", head).transform;
+		for (int g = 1; g <= 5; g++)
+		{
+			GameObject glasses = Obj("Glasses" + g, glassesContainer);
+			if (g == 1) glasses.AddComponent<MeshRenderer>().enabled = false;
+			else for (int part = 0; part < 2; part++) Obj("Lens" + part, glasses.transform).AddComponent<MeshRenderer>().enabled = false;
+		}
+	}
+
 	static GameObject BuildMainMenu()
 	{
 		GameObject menu = Menu("MainMenu", "MainMenu");
@@ -116,6 +153,7 @@ public partial class Host
 		Btn(menu.transform, "btn_Leaderboard", GameManager.Instance, "ShowLeaderBoard");
 		Btn(menu.transform, "btn_Achievements", GameManager.Instance, "ShowAchievements");
 		Btn(menu.transform, "btn_SignIn", GameManager.Instance, "GoogleSignIn");
+		Btn(menu.transform, "btn_Settings", MenuManager.Instance, "OpenSettings");
 		SocialButton(menu.transform, "btn_Twitter");
 		menu.AddComponent<AdsShowMethod>();
 		return menu;

@@ -32,6 +32,7 @@ public class LevelRateUsListener : MonoBehaviour {
 			Destroy(GameObject.FindWithTag("RateUs"));
 			Variables.neverRateUs = true;
 			UserPrefs.isRatesUS = true;
+			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.LEVELCOMPLETIONSOUND, GameManager.GameState.LEVELCOMPLETE);
 		}
 		else if (name.Equals("btn_Later"))
 		{

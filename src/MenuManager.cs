@@ -72,7 +72,13 @@ public class MenuManager : SingeltonBase<MenuManager>
 		}
 		else
 		{
-			// Past the level selection: play.
+			// Past the level selection: play. Free mode is no career level: after it, the furthest
+			// unlocked level is played.
+			if (UserPrefs.currentLevel >= Constants.levelsPerEpisode)
+			{
+				UserPrefs.currentLevel = UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode - 1] - 1;
+			}
+			Instantiate(Resources.Load("uGUIMenus/Loading"));
 			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.LOADING);
 			StartCoroutine(LoadScene(0));
 		}
@@ -88,6 +94,14 @@ public class MenuManager : SingeltonBase<MenuManager>
 		}
 	}
 
+	/// <summary>
+	/// The main menu's settings button; the settings panel returns to the state it was opened from.
+	/// </summary>
+	public void OpenSettings()
+	{
+		SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.LEVELSETTINGS);
+	}
+
 	int CurrentIndex()
 	{
 		int index = Array.IndexOf(menuSequence, SingeltonBase<GameManager>.Instance.GetCurrentGameState());
@@ -99,8 +113,9 @@ public class MenuManager : SingeltonBase<MenuManager>
 	}
 
 	/// <summary>
-	/// Shows the loading screen, then loads the level scene after the delay. Callers run it on
-	/// their own menus, which the loading screen closes, so the wait itself runs on this manager.
+	/// Goes to the loading state (each caller shows the loading screen itself), then loads the level
+	/// scene after the delay. Callers run it on their own menus, which that state closes, so the wait
+	/// itself runs on this manager.
 	/// </summary>
 	public IEnumerator LoadScene(float delay)
 	{

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// listener script does the rest. A new state closes the menu opened for the one before; a state
 /// without a menu just closes it. The thank-you and out-of-coins popups open over the menu that is
 /// open, which stays. Menus are children of this manager, so one opened just before a scene load
-/// (the main menu on the way home, the loading screen) is still shown in the new scene.
+/// (the main menu on the way home) is still shown in the new scene.
 /// </summary>
 public class SubMenuManager : SingeltonBase<SubMenuManager>
 {
@@ -28,8 +28,7 @@ public class SubMenuManager : SingeltonBase<SubMenuManager>
 		{ GameManager.GameState.LEVELSETTINGS, "LevelSettings" },
 		{ GameManager.GameState.THANKYOU, "LevelThankyou" },
 		{ GameManager.GameState.LEVELSKIP, "LevelSkip" },
-		{ GameManager.GameState.OUTOFCOINS, "OutOfCoins" },
-		{ GameManager.GameState.LOADING, "Loading" }
+		{ GameManager.GameState.OUTOFCOINS, "OutOfCoins" }
 	};
 
 	// After a purchase the thank-you popup sits over the store or selection menu (the selection

@@ -46,6 +46,8 @@ public class UnityAdsEventListener : MonoBehaviour {
 	}
 
 	private static void OnAdFailed() {
+		// No video could be shown: the no-more-ads popup tells so.
+		Instantiate(Resources.Load("uGUIMenus/NoMoreAds"));
 	}
 	private static void OnAdSkipped() {
 		// A skipped ad grants nothing and returns to the previous game state.

@@ -6,20 +6,13 @@ using Xunit;
 
 public class MenuJobTests
 {
-	// The main menu's own listener (absent) opens the settings state; SubMenuManager shows its panel.
-	static void OpenSettings(Host host)
-	{
-		GameManager.Instance.ChangeState(GameManager.GameState.LEVELSETTINGS);
-		host.Frames(2);
-	}
-
 	static string Icon(Host host, string name) { return host.Find(name).GetComponent<Image>().sprite.name; }
 
 	[Fact]
 	public void SettingsToggleSaveSwapIconsAndMute()
 	{
 		Host host = TestGame.Start();
-		OpenSettings(host);
+		host.Run("tap btn_Settings");
 		Assert.Equal("sound-on", Icon(host, "SoundToggle"));
 		host.Run("tap SoundToggle", "tap MusicToggle", "tap RecordingToggle");
 		Assert.False(UserPrefs.isSound);
@@ -33,7 +26,7 @@ public class MenuJobTests
 
 		host.Start();
 		Assert.False(UserPrefs.isSound);
-		OpenSettings(host);
+		host.Run("tap btn_Settings");
 		Assert.Equal("sound-off", Icon(host, "SoundToggle"));
 		host.Run("tap SoundToggle");
 		Assert.True(UserPrefs.isSound);
@@ -72,11 +65,14 @@ public class MenuJobTests
 		Assert.Contains("SelectionMode", host.OpenMenus());
 	}
 
+	// The toggles work after coming back from level selection; the fluffy and normal cats show the
+	// saved glasses when the menu scene opens again.
 	[Fact]
 	public void OutfitTogglesDressTheMenuCatsAndSave()
 	{
 		Host host = TestGame.Start();
-		host.Run("tap btn_Play", "tap tgl_Hat3", "tap tgl_Glasses2", "tap tgl_Hair2");
+		host.Run("tap btn_Play", "tap btn_Play", "tap btn_Career", "tap btn_Back", "tap tgl_Hat3", "tap tgl_Glasses2", "tap tgl_Hair2");
+		Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Exception"));
 		Assert.Equal(2, UserPrefs.catData[2].currHat);
 		Assert.Equal(1, UserPrefs.catData[0].currGlasses);
 		Assert.Equal(1, UserPrefs.catData[1].currShoes);
@@ -87,10 +83,15 @@ public class MenuJobTests
 		Assert.Contains("lbl_CoinsPriceSS=\"" + coins + "\"", host.OpenMenus());
 		host.Run("tap tgl_Hat1");
 		Assert.False(host.Find("Mermaid1/Hats/Hat3").GetComponent<MeshRenderer>().enabled);
+		Assert.False(host.Find("Mermaid4/Bip01/Bip01 Pelvis/Bip01 Spine/Bip01 Spine1/Bip01 Neck/Bip01 Head/Glasses/Glasses2/Lens0").GetComponent<MeshRenderer>().enabled);
+		host.Run("tap btn_Play", "tap btn_Career", "tap btn_Play", "wait 10", "tap btn_Pause", "tap btn_Home", "wait 1");
+		Assert.True(host.Find("Mermaid4/Bip01/Bip01 Pelvis/Bip01 Spine/Bip01 Spine1/Bip01 Neck/Bip01 Head/Glasses/Glasses2/Lens0").GetComponent<MeshRenderer>().enabled);
+		Assert.True(host.Find("Mermaid5/Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Spine2/Bip001 Neck/Bip001 Neck1/Bip001 Head/Glasses/Glasses2/Lens1").GetComponent<MeshRenderer>().enabled);
 		host.Start();
 		Assert.Equal(0, UserPrefs.catData[1].currHat);
 	}
 
+	// Career after free mode plays the furthest unlocked level, not free mode again.
 	[Fact]
 	public void FreeModeNeedsSixLevelsElseAVideoUnlocksIt()
 	{
@@ -102,6 +103,9 @@ public class MenuJobTests
 		host.Run("tap btn_Play", "tap btn_FreeMode", "tap btn_Video");
 		Assert.Equal(18, UserPrefs.currentLevel);
 		Assert.Equal(GameManager.GameState.LOADING, GameManager.Instance.GetCurrentGameState());
+		host.Run("restart", "tap btn_Play", "tap btn_Play", "tap btn_Career", "tap btn_Play", "wait 1");
+		Assert.Equal(0, UserPrefs.currentLevel);
+		Assert.Equal(LevelManager.LevelType.KILL_BASED, LevelManager.levelType);
 
 		host.Start();
 		UserPrefs.unlockLevelsArrays[0] = 6;
@@ -110,17 +114,19 @@ public class MenuJobTests
 		Assert.Equal(GameManager.GameState.LOADING, GameManager.Instance.GetCurrentGameState());
 	}
 
+	// A video that fails opens the no-more-ads popup and grants nothing.
 	[Fact]
 	public void NoMoreAdsClosesOverTheUnlockPopupElseReturnsToLevelSelection()
 	{
 		Host host = TestGame.Start();
-		host.Run("tap btn_Play", "tap btn_Play", "tap btn_FreeMode");
-		Object.Instantiate(Resources.Load("uGUIMenus/NoMoreAds"));
+		host.Run("tap btn_Play", "tap btn_Play", "tap btn_FreeMode", "ad failed", "tap btn_Video");
+		Assert.Contains("NoMoreAds", host.OpenMenus());
+		Assert.NotEqual(18, UserPrefs.currentLevel);
 		host.Run("tap btn_CancelAds");
 		Assert.DoesNotContain("NoMoreAds", host.OpenMenus());
 		Assert.Equal(GameManager.GameState.PLAYERSELECTIONMENU, GameManager.Instance.GetCurrentGameState());
-		host.Run("tap btn_Cancel");
-		Object.Instantiate(Resources.Load("uGUIMenus/NoMoreAds"));
+		host.Run("tap btn_Cancel", "ad failed", "tap btn_Coins");
+		Assert.Equal(0, UserPrefs.totalCoins);
 		host.Run("tap btn_CancelAds");
 		Assert.Equal(GameManager.GameState.LEVELSELECTIONMENU, GameManager.Instance.GetCurrentGameState());
 	}
@@ -132,8 +138,7 @@ public class MenuJobTests
 		host.Run("tap btn_Play", "tap btn_Coins");
 		Assert.Equal(200, UserPrefs.totalCoins);
 		Assert.False(Variables.isCoinReward);
-		UnityAdsHelper.nextResult = "skipped";
-		host.Run("tap btn_Coins");
+		host.Run("ad skipped", "tap btn_Coins");
 		Assert.Equal(200, UserPrefs.totalCoins);
 		Assert.Equal(GameManager.GameState.MAINMENU, GameManager.Instance.GetCurrentGameState());
 
@@ -158,13 +163,24 @@ public class MenuJobTests
 		Assert.Equal(4, Ads());
 	}
 
+	// Every third completed level asks for a rating, while the player has not rated.
+	static Host ThirdCompletion()
+	{
+		Host host = TestGame.EnterLevel(0, 1);
+		for (int i = 0; i < 3; i++)
+		{
+			if (i > 0) host.Run("tap btn_Retry", "wait 10");
+			Assert.DoesNotContain("RateUs", host.OpenMenus());
+			host.Run("touch Player(Clone) Civilian1", "wait 7");
+		}
+		Assert.Equal(GameManager.GameState.RATEUS, GameManager.Instance.GetCurrentGameState());
+		return host;
+	}
+
 	[Fact]
 	public void RateUsYesOpensTheStarsAndAStarOpensTheStore()
 	{
-		Host host = TestGame.Start();
-		new GameObject("GameLogic") { tag = "Manager" }.AddComponent<PauseResume>();
-		GameManager.Instance.ChangeState(GameManager.GameState.RATEUS);
-		host.Frames(2);
+		Host host = ThirdCompletion();
 		Assert.True(Variables.isPaused);
 		host.Run("tap btn_Yes", "tap Star4", "wait 1");
 		Assert.True(host.Find("FilledStars/Image4") == null);
@@ -173,26 +189,24 @@ public class MenuJobTests
 		Assert.Equal(GameManager.GameState.LEVELCOMPLETE, GameManager.Instance.GetCurrentGameState());
 	}
 
-	[Fact]
-	public void RateUsNoAndNeverAreRemembered()
+	[Theory]
+	[InlineData("tap btn_No")]
+	[InlineData("tap btn_Yes", "tap btn_Never")]
+	public void RateUsNoAndNeverGoOnToTheCompleteScreenAndAreRemembered(params string[] answer)
 	{
-		Host host = TestGame.Start();
-		new GameObject("GameLogic") { tag = "Manager" }.AddComponent<PauseResume>();
-		GameManager.Instance.ChangeState(GameManager.GameState.RATEUS);
-		host.Run("tap btn_No");
-		Assert.True(UserPrefs.isRatesUS);
-		Assert.False(Variables.isPaused);
+		Host host = ThirdCompletion();
+		host.Run(answer);
+		Assert.Equal(GameManager.GameState.LEVELCOMPLETE, GameManager.Instance.GetCurrentGameState());
+		Assert.Contains("LevelComplete", host.OpenMenus());
+		Assert.DoesNotContain("RateUs", host.OpenMenus());
+		Assert.DoesNotContain(Engine.Log, l => l.StartsWith("OpenURL"));
 		host.Start();
 		Assert.True(UserPrefs.isRatesUS);
-		Object.Instantiate(Resources.Load("uGUIMenus/LevelRateUs"));
-		host.Run("tap btn_Never");
-		Assert.True(Variables.neverRateUs);
-		Assert.DoesNotContain("LevelRateUs", host.OpenMenus());
-		Assert.DoesNotContain(Engine.Log, l => l.StartsWith("OpenURL"));
 	}
 
+	// Signed out, the button asks for a sign-in (refused); signed in (granted by the test), it opens the tweet dialog.
 	[Fact]
-	public void TwitterGivesOneGemOnceEverAndLoginIsRefused()
+	public void TwitterGivesOneGemOnceEverAndPostsOnceSignedIn()
 	{
 		Host host = TestGame.Start();
 		host.Run("tap btn_Twitter", "tap btn_Twitter");
@@ -200,8 +214,15 @@ public class MenuJobTests
 		Assert.Contains("Twitter: login refused", Engine.Log);
 		Assert.DoesNotContain("TweetPopup", host.OpenMenus());
 		host.Start();
-		host.Run("tap btn_Twitter");
+		Twitter.GrantNextLogin = true;
+		host.Run("tap btn_Twitter", "tap btn_Twitter");
 		Assert.Equal(1, UserPrefs.totalGems);
+		Assert.Contains("TweetPopup", host.OpenMenus());
+		host.Run("tap btnPostTweet");
+		Assert.Contains("Twitter: posted: Playing as the bull!", Engine.Log);
+		Assert.DoesNotContain("TweetPopup", host.OpenMenus());
+		host.Run("tap btn_Twitter", "tap btnCross");
+		Assert.DoesNotContain("TweetPopup", host.OpenMenus());
 	}
 
 	[Fact]

@@ -1,23 +1,28 @@
-// Stand-in for the Twitter service: sign-in refuses; nothing is posted.
+// Stand-in for the Twitter service: sign-in refuses unless a test's own call grants it; a post is logged.
 using UnityEngine;
 
 public static class Twitter
 {
 	static bool initialised;
+	static bool loggedIn;
+
+	/// <summary>Host side: set by a test's own call, the next sign-in is granted, once.</summary>
+	public static bool GrantNextLogin;
 
 	public static void Init(string consumerKey, string consumerSecret) { initialised = true; }
 
-	// Nobody is ever signed in: every sign-in is refused.
-	public static bool IsLoggedIn() { return false; }
+	public static bool IsLoggedIn() { return loggedIn; }
 
 	public static void Login()
 	{
-		Debug.Log(initialised ? "Twitter: login refused" : "Twitter: login refused, not initialised");
+		loggedIn = initialised && GrantNextLogin;
+		GrantNextLogin = false;
+		Debug.Log(loggedIn ? "Twitter: logged in" : initialised ? "Twitter: login refused" : "Twitter: login refused, not initialised");
 	}
 
 	public static bool PostStatusUpdate(string status)
 	{
-		Debug.Log("Twitter: post refused, not logged in: " + status);
-		return false;
+		Debug.Log(loggedIn ? "Twitter: posted: " + status : "Twitter: post refused, not logged in: " + status);
+		return loggedIn;
 	}
 }

@@ -54,6 +54,8 @@ namespace UnityEngine
 		public void Play(string stateName, int layer, float normalizedTime) { SetState(stateName, normalizedTime, state.length); }
 
 		// Host side.
+		/// <summary>Host side: the parameters as they are set (a trigger not yet used reads "trigger").</summary>
+		public IDictionary<string, object> Parameters { get { return parameters; } }
 		/// <summary>Host side: a behaviour on a state of the controller, as the editor attaches it.</summary>
 		public void AddBehaviour(string stateName, StateMachineBehaviour behaviour)
 		{

@@ -318,6 +318,8 @@ namespace UnityEngine
 		/// <summary>Runs one frame of the given real duration, as the player loop does.</summary>
 		public static void Step(float dt)
 		{
+			// What a tap between frames destroyed is gone before the frame, as in Unity.
+			FinishDestroys();
 			Time.Advance(dt);
 			fixedTimeLeft += Time.deltaTime;
 			while (fixedTimeLeft >= Time.fixedDeltaTime && Time.fixedDeltaTime > 0f)
@@ -345,18 +347,23 @@ namespace UnityEngine
 			ResumeCoroutines(c => c.waiting is WaitForEndOfFrame);
 			foreach (KeyValuePair<Object, float> d in timedDestroys.ToArray())
 				if (Time.time >= d.Value) { timedDestroys.Remove(d); Destroy(d.Key, 0f); }
-			while (pendingDestroys.Count > 0)
-			{
-				Object obj = pendingDestroys[0];
-				pendingDestroys.RemoveAt(0);
-				DestroyNow(obj);
-			}
+			FinishDestroys();
 			Input.EndFrame();
 			if (pendingScene != null)
 			{
 				string scene = pendingScene;
 				pendingScene = null;
 				LoadSceneNow(scene);
+			}
+		}
+
+		static void FinishDestroys()
+		{
+			while (pendingDestroys.Count > 0)
+			{
+				Object obj = pendingDestroys[0];
+				pendingDestroys.RemoveAt(0);
+				DestroyNow(obj);
 			}
 		}
 
