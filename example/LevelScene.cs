@@ -107,7 +107,8 @@ public partial class Host
 		}
 		manager.AddComponent<LoinGenration>().LoinPositionParent = lionSpots.transform;
 
-		// Civilians outside the arena (standing) and inside it (two walking, who flee to safety, one standing).
+		// Civilians outside the arena (standing) and inside it (two walking, who flee to safety, the rest
+		// standing), as many as the largest targets (Constants.TARGET) ask for.
 		GameObject outside = Obj("CiviliansOutside");
 		Civilian("Civilian1", outside.transform, new Vector3(-10, 0, 15), true);
 		Civilian("Civilian2", outside.transform, new Vector3(-20, 0, 20), true);
@@ -115,7 +116,12 @@ public partial class Host
 		GameObject arena = Obj("CiviliansArena");
 		Civilian("ArenaCivilian1", arena.transform, new Vector3(30, 0, 15), false);
 		Civilian("ArenaCivilian2", arena.transform, new Vector3(20, 0, 20), false);
-		Civilian("ArenaCivilian3", arena.transform, new Vector3(50, 0, 25), true);
+		for (int i = 3; i <= 8; i++) Civilian("ArenaCivilian" + i, arena.transform, new Vector3(50 + 5 * (i - 3), 0, 25), true);
+		Bystander(arena.transform, new Vector3(40, 0, 40));
+		// A prop the level places when it wakes.
+		Transform barrelSpot = Obj("BarrelSpot", null, new Vector3(-6, 0, 40)).transform;
+		EnvironmentObject barrel = new EnvironmentObject { envObject = Engine.BuildAsset(() => Obj("Barrel")), envObjectPosition = barrelSpot };
+		Set(Obj("EnvironmentObjectSpawner").AddComponent<EnvironmentObjectSpawner>(), "obj", new[] { barrel });
 		// Safety: reaching one of these counts as an escape.
 		GameObject safety = Obj("SafePoints");
 		for (int i = 0; i < 2; i++)
@@ -125,11 +131,13 @@ public partial class Host
 		}
 		GameObject fighterSpots = Obj("BullFighterPositions", null, "BullFighterPositions");
 		// The first two spots are in the arena ahead of the bull's spawn on level 4 (the first level that counts
-		// bullfighters and slows time for the QTE); a matador stands on each, facing the bull.
-		Vector3[] spots = { new Vector3(8, 0, 30), new Vector3(-12, 0, 30), new Vector3(60, 0, 300) };
-		for (int i = 0; i < 3; i++) Obj("StandingPosition" + (i + 1), fighterSpots.transform, spots[i]);
+		// bullfighters and slows time for the QTE); a matador stands on each but the third, facing the bull.
+		Vector3[] spots = { new Vector3(8, 0, 30), new Vector3(-12, 0, 30), new Vector3(60, 0, 300), new Vector3(28, 0, 30), new Vector3(-32, 0, 30) };
+		for (int i = 0; i < spots.Length; i++) Obj("StandingPosition" + (i + 1), fighterSpots.transform, spots[i]);
 		BullFighter("BullFighter1", arena.transform, spots[0]);
 		BullFighter("BullFighter2", arena.transform, spots[1]);
+		BullFighter("BullFighter3", arena.transform, spots[3]);
+		BullFighter("BullFighter4", arena.transform, spots[4]);
 		GameObject fence = Obj("Fence", null, new Vector3(0, 0, 60), "Fence");
 		fence.AddComponent<MeshCollider>().isTrigger = true;
 		GameObject corridor = Obj("EntranceCorridor", null, new Vector3(0, 0, 80), "EntranceCorridor");
@@ -233,12 +241,29 @@ public partial class Host
 		npc.isDieable = true;
 		if (idle) return;
 		npc.isDodgeable = true;
-		npc.wayPoints = Obj("WayPoints", c.transform).transform;
-		Obj("WayPoint1", npc.wayPoints, new Vector3(0, 0, 40));
-		Obj("WayPoint2", npc.wayPoints, new Vector3(20, 0, 60));
-		npc.destinationPoints = Obj("DestinationPoints", c.transform).transform;
-		Obj("Destination1", npc.destinationPoints, new Vector3(-100, 0, 100) - at);
-		Obj("Destination2", npc.destinationPoints, new Vector3(100, 0, 100) - at);
+		// The walk (some 25 s at a civilian's pace) and the ways to safety stand beside the civilian, fixed in the scene.
+		npc.wayPoints = Obj(name + "WayPoints", parent, at).transform;
+		Obj("WayPoint1", npc.wayPoints, new Vector3(0, 0, 250));
+		Obj("WayPoint2", npc.wayPoints, new Vector3(200, 0, 400));
+		npc.destinationPoints = Obj(name + "DestinationPoints", parent).transform;
+		Obj("Destination1", npc.destinationPoints, new Vector3(-100, 0, 100));
+		Obj("Destination2", npc.destinationPoints, new Vector3(100, 0, 100));
+	}
+
+	// A bystander standing in the arena, whose fall hands its bones to the ragdoll (StairDismount).
+	static void Bystander(Transform parent, Vector3 at)
+	{
+		GameObject c = Obj("Bystander", parent, at, "Civilian");
+		c.AddComponent<Rigidbody>();
+		c.AddComponent<BoxCollider>();
+		c.AddComponent<ConstantForce>();
+		c.AddComponent<Animator>();
+		c.AddComponent<NPCCivilians>().isIdle = true;
+		c.AddComponent<RagdollHelper>();
+		c.AddComponent<StairDismount>();
+		GameObject spine = Obj("Spine", c.transform, new Vector3(0, 1, 0));
+		spine.AddComponent<Rigidbody>().isKinematic = true;
+		spine.AddComponent<CapsuleCollider>();
 	}
 
 	static void BullFighter(string name, Transform parent, Vector3 at)
@@ -246,7 +271,8 @@ public partial class Host
 		GameObject f = Obj(name, parent, "BullFighter");
 		f.transform.position = at;
 		f.AddComponent<Animator>();
-		f.AddComponent<Rigidbody>();
+		// Ground friction, which the engine stand-in has not, as the drag that stops his dodge.
+		f.AddComponent<Rigidbody>().drag = 4f;
 		f.AddComponent<ConstantForce>();
 		// The matador's box is a trigger: the bull's charge meets it in OnTriggerEnter.
 		f.AddComponent<BoxCollider>().isTrigger = true;

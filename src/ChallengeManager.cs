@@ -226,6 +226,7 @@ public class ChallengeManager : SingletonForScripts<ChallengeManager>
 				SingeltonBase<SoundManager>.Instance.playOtherSound(1);
 				Camera.main.GetComponentInChildren<ParticleSystem>().Play();
 				GameObject.FindWithTag("Hud").GetComponent<EventHandler>().StopTimerOnSuccess();
+				showChallenges ();
 				UserPrefs.Save ();
 		}
 	}

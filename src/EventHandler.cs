@@ -49,6 +49,7 @@ public class EventHandler : MonoBehaviour
         Variables.isAttack = false;
         Variables.isLevelFail = false;
         Variables.isLevelComplete = false;
+        Variables.isChallengeOn = false;
         Variables.totalNPCBulls = 0;
         // Every label starts invisible; the cinematic end events fade the relevant ones back in.
         HideUIComponents();

@@ -203,6 +203,7 @@ public class PlayerController : MonoBehaviour
         {
             SingletonForScripts<CameraPositionController>.Instance.SetOverTheShoulderCamera();
         }
+        SingletonForScripts<ChallengeManagerInterface>.Instance.registerForChallenge(obj.gameObject);
     }
 
     void OnTriggerExit(Collider obj)

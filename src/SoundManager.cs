@@ -165,14 +165,12 @@ public class SoundManager : SingeltonBase<SoundManager>
 	}
 
 	/// <summary>
-	/// Silences the music, the player and the NPCs; the effects source stays on while the sound
-	/// setting is on, so the level fail sound is heard.
+	/// Silences the music; the effects source stays on while the sound setting is on, so the level
+	/// fail sound is heard.
 	/// </summary>
 	public void muteMusicExceptEffectSource()
 	{
 		BackgroundSoundSource.mute = true;
-		playerSource.mute = true;
-		npcSource.mute = true;
 		effectSource.mute = !UserPrefs.isSound;
 	}
 

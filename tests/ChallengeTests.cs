@@ -17,6 +17,7 @@ public class ChallengeTests
 
 	static float Alpha(Host host, string name) { return host.Find(name).GetComponent<Graphic>().crossFadeAlpha; }
 
+	// Reaching the target pays once and reopens the areas.
 	[Fact]
 	public void TheCountdownStartsTheTimedChallengeAndReachingTheTargetPaysAndSaves()
 	{
@@ -30,24 +31,27 @@ public class ChallengeTests
 		Assert.True(Variables.hintActive);
 		Assert.True(host.Find("ArrowMesh").GetComponent<MeshRenderer>().enabled);
 
-		host.Run("event ChallengeManager updateChallenge " + Constants.ARROW_TARGETS[1][0], "wait 3");
+		host.Run("touch Player(Clone) " + Constants.ARROW_TARGETS[1][0], "wait 3");
 		Assert.Contains("QuestComplete(Clone): lbl_Title=\"Quest Complete\", txt_coins=\"30\", txt_gems=\"0\"", host.OpenMenus());
 		Assert.Equal(1, UserPrefs.currentChallenge2);
+		Assert.False(Variables.isChallengeOn);
+		Assert.NotNull(host.Find("ChallengeArea1"));
+		host.Run("tap btn_QuestOkay", "touch Player(Clone) " + Constants.ARROW_TARGETS[1][0], "wait 3");
+		Assert.Equal(30, UserPrefs.totalCoins);
 		host.Run("restart");
 		Assert.Equal(60, UserPrefs.totalScore);
 		Assert.Equal(30, UserPrefs.totalCoins);
 	}
 
 	// A wrong objective pays nothing; time running out reopens the areas and the quest panel; area
-	// 2's second challenge pays a gem.
+	// 2's second challenge pays a gem; a challenge cut short by a restart leaves the areas open.
 	[Fact]
 	public void TimeRunningOutReopensTheAreasAndRewardsFollowAreaAndChallenge()
 	{
 		Host host = Enter(0);
 		StartQuest(host, "ChallengeArea1");
 		Assert.Contains("txt_Timer=\"2:29\"", host.OpenMenus());
-		ChallengeManager.Instance.updateChallenge(int.Parse(Constants.ARROW_TARGETS[0][1]));
-		host.Run("wait 150");
+		host.Run("touch Player(Clone) " + Constants.ARROW_TARGETS[0][1], "wait 150");
 		Assert.False(Variables.isChallengeOn);
 		Assert.NotNull(host.Find("ChallengeArea2"));
 		Assert.Contains("QuestPickPanel", host.OpenMenus());
@@ -57,9 +61,13 @@ public class ChallengeTests
 		host.Run("tap btn_CloseQuest", "tap btn_CloseQuest");
 		StartQuest(host, "ChallengeArea2");
 		Assert.Equal(1, Variables.selectedChallengeID);
-		ChallengeManager.Instance.updateChallenge(int.Parse(Constants.ARROW_TARGETS[1][1]));
-		host.Run("wait 3");
+		host.Run("touch Player(Clone) " + Constants.ARROW_TARGETS[1][1], "wait 3");
 		Assert.Equal(new[] { 100, 45, 1 }, new[] { UserPrefs.totalScore, UserPrefs.totalCoins, UserPrefs.totalGems });
+
+		host.Run("tap btn_CloseQuest");
+		StartQuest(host, "ChallengeArea3");
+		host.Run("tap btn_Pause", "tap btn_Restart", "wait 10", "touch Player(Clone) ChallengeArea1");
+		Assert.Contains("QuestPickPanel", host.OpenMenus());
 	}
 
 	[Fact]
@@ -72,7 +80,7 @@ public class ChallengeTests
 		Assert.True(Variables.isChallenge5On);
 		GameObject boy = host.Find("500"), bull = host.Find("Player(Clone)");
 		float far = Vector3.Distance(boy.transform.position, bull.transform.position);
-		host.Run("touch Player(Clone) 500", "wait 2");
+		host.Run("touch 500 Player(Clone)", "wait 2");
 		Assert.Contains("SaveBoyQuestPopup", host.OpenMenus());
 		Assert.Null(boy.transform.parent);
 		Assert.True(boy.GetComponent<Animator>().GetBool("IsSwim"));

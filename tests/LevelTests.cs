@@ -19,6 +19,7 @@ public class LevelTests
 		Assert.Null(host.Find("ArenaCivilian1"));
 		GameObject bull = GameObject.FindWithTag("Player");
 		Assert.Equal(host.Find("SpawnPosition0").transform.position, bull.transform.position);
+		Assert.Equal(host.Find("BarrelSpot").transform.position, host.Find("EnvironmentObjects/Barrel(Clone)").transform.position);
 		Assert.Contains("lbl_Mission=\"Kill 1 human, standing in front of you.\"", host.OpenMenus());
 		Assert.True(Variables.isPaused);
 		Assert.False(bull.GetComponent<PlayerController>().enabled);
@@ -66,6 +67,11 @@ public class LevelTests
 		Assert.Equal(GameManager.GameState.GAMEPLAY, State());
 		Assert.Equal(3, UserPrefs.currentLevel);
 		Assert.DoesNotContain("LevelFail", host.OpenMenus());
+		// The bull and the civilians are heard again after the fail sound.
+		int heard = Engine.Log.Count;
+		host.Run("wait 8", "tap btn_NormalAttack", "touch Player(Clone) ArenaCivilian3");
+		Assert.Contains("Sound: ATTACKSOUND", Engine.Log.GetRange(heard, Engine.Log.Count - heard));
+		Assert.Contains("Sound: CIVILIAN", Engine.Log.GetRange(heard, Engine.Log.Count - heard));
 	}
 
 	[Fact]
@@ -89,18 +95,25 @@ public class LevelTests
 		Assert.Equal(1f, Time.timeScale);
 	}
 
-	// Level 2 (kill-based, target 2 civilians, 2 escapes allowed): one kill is short of the target,
-	// and the second escape fails the level.
+	// Level 2 (kill-based, target 2 civilians, 2 escapes allowed): one kill (the bystander, who falls
+	// as a ragdoll) is short of the target, and the second escape fails the level. On level 1 the
+	// walkers' walks end in escapes.
 	[Fact]
 	public void KillsShortOfTheTargetPlayOnAndTheAllowedEscapesFail()
 	{
 		Host host = Enter(2, 3);
-		host.Run("touch Player(Clone) ArenaCivilian3");
+		host.Run("touch Player(Clone) Bystander", "event Bystander CiviliansDeath");
+		Assert.Equal(1, LevelManager.killCount.civilianKillCount);
+		Assert.False(host.Find("Bystander").GetComponent<Animator>().enabled);
 		Assert.False(LevelManager.CheckKills());
 		host.Run("touch ArenaCivilian1 SafePoint1");
 		Assert.Equal(1, LevelManager.totalEscaped);
 		Assert.Equal(GameManager.GameState.GAMEPLAY, State());
 		host.Run("touch ArenaCivilian2 SafePoint2", "wait 3");
+		Assert.Equal(GameManager.GameState.LEVELFAIL, State());
+
+		Enter(1, 2).Run("wait 20");
+		Assert.Equal(2, LevelManager.totalEscaped);
 		Assert.Equal(GameManager.GameState.LEVELFAIL, State());
 	}
 
@@ -130,11 +143,12 @@ public class LevelTests
 		Assert.Contains("Sound: WALKSOUND", Engine.Log);
 	}
 
-	// Level 4 (mixed: 1 bullfighter, 1 civilian). A missed QTE makes the matador evade; a hit kills him.
+	// The last level (mixed: 4 bullfighters, 8 civilians). A missed QTE makes the matador evade to a
+	// standing spot, where he can be charged again; a hit kills him; the targets met, no Next.
 	[Fact]
 	public void AMatadorFacingTheBullOpensTheQTEMissingItHeEvadesHittingItKillsHim()
 	{
-		Host host = Enter(4, 5);
+		Host host = Enter(17, 18);
 		GameObject bull = GameObject.FindWithTag("Player");
 		Animator evader = host.Find("BullFighter2").GetComponent<Animator>();
 		float z = bull.transform.position.z;
@@ -146,18 +160,24 @@ public class LevelTests
 		Assert.True(evader.IsTriggerSet("EvadeLeft") || evader.IsTriggerSet("EvadeRight"));
 		Assert.True(bull.transform.position.z > z + 5);
 		host.Run("wait 2");
-		Assert.True(evader.GetBool("Run"));
 		Assert.False(BullFighterController.nearPlayer);
 		Assert.Equal(1f, Time.timeScale);
-
-		host.Run("touch Player(Clone) ArenaCivilian3", "touch Player(Clone) BullFighter1", "tap btn_QTE");
+		// Whichever spot he picked, he stands on it in time and faces the next charge.
+		host.Run("wait 30");
+		Assert.False(evader.GetComponent<BullFighterController>().GetRunStatus());
+		host.Run("touch Player(Clone) BullFighter2");
+		Assert.True(Variables.isQTEEnabled);
+		host.Run("tap btn_QTE");
 		Assert.False(Variables.isQTEEnabled);
 		host.Run("event Player(Clone) KillCivilianEvent");
 		Assert.Equal(1, LevelManager.killCount.bullFighterKillCount);
 		Assert.Contains(" Bones Broken\"", host.OpenMenus());
 		Assert.Contains("txt_BullFightersKilled=\"1\"", host.OpenMenus());
+		foreach (int i in new[] { 1, 3, 4 }) host.Run("touch Player(Clone) BullFighter" + i, "tap btn_QTE", "event Player(Clone) KillCivilianEvent", "wait 1");
+		for (int i = 1; i <= 8; i++) host.Run("touch Player(Clone) ArenaCivilian" + i);
 		host.Run("wait 7");
 		Assert.Equal(GameManager.GameState.LEVELCOMPLETE, State());
+		Assert.False(host.Find("btn_Next").GetComponent<UnityEngine.UI.Button>().interactable);
 	}
 
 	// Free mode: the camera button cycles the follow distance; 120 s later the run ends paying 10 coins a kill.

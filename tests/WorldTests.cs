@@ -22,7 +22,7 @@ public class WorldTests
 	[Fact]
 	public void TheCameraFollowsTheBullCyclesItsAnglesAndTakesItsPoses()
 	{
-		Host host = Enter(1);
+		Host host = Enter(2);
 		GameObject camera = host.Find("Main Camera"), bull = host.Find("Player(Clone)");
 		SmoothFollow follow = camera.GetComponent<SmoothFollow>();
 		Assert.Null(SmoothFollow.cinematicTarget);
