@@ -109,6 +109,7 @@ public partial class Host
 					j.position = new Vector2(F(w[1]), F(w[2]));
 				break;
 			case "ad": UnityAdsHelper.nextResult = w[1]; break;
+			case "finger": Input.SetTouch(new Vector2(F(w[1]), F(w[2])), w[3] == "began" ? TouchPhase.Began : TouchPhase.Ended); Frames(3); break;
 			case "key": Input.PressKey(w[1]); Frames(3); break;
 			case "touch": Physics.Touch(Need(w[1]), Need(w[2])); Frames(3); break;
 			case "part": Physics.Separate(Need(w[1]), Need(w[2])); Frames(3); break;
@@ -126,8 +127,9 @@ public partial class Host
 
 	static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
-	// An event's argument: a whole number is passed as an int (an objective, an index), else as text.
-	static object Argument(string s) { int n; return int.TryParse(s, out n) ? (object)n : s; }
+	// An event's argument: a whole number is passed as an int (an objective, an index), true or false
+	// as a bool, else as text.
+	static object Argument(string s) { int n; bool b; return int.TryParse(s, out n) ? (object)n : bool.TryParse(s, out b) ? (object)b : s; }
 
 	/// <summary>A tap on a button or toggle: its onClick (or a toggle's change), as the UI event system sends it.</summary>
 	public void Tap(GameObject go)
@@ -160,7 +162,8 @@ public partial class Host
 
 	void PrintMenus()
 	{
-		output.WriteLine("  state: " + GameManager.Instance.GetCurrentGameState() + " (previous " + GameManager.Instance.GetPreviousGameState() + "), scene " + Application.loadedLevelName + ", timeScale " + Time.timeScale);
+		output.WriteLine("  state: " + GameManager.Instance.GetCurrentGameState() + " (previous " + GameManager.Instance.GetPreviousGameState() + "), scene " + Application.loadedLevelName + ", timeScale " + Time.timeScale
+			+ ", quality " + QualitySettings.names[QualitySettings.GetQualityLevel()]);
 		foreach (string m in Menus()) output.WriteLine("  menu " + m);
 	}
 

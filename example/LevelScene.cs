@@ -204,15 +204,19 @@ public partial class Host
 	static GameObject BuildBull()
 	{
 		GameObject bull = Obj("Player", null, "Player");
-		bull.AddComponent<Animator>();
+		// The attack states clear their bools as they end.
+		Animator animator = bull.AddComponent<Animator>();
+		animator.AddBehaviour("NormalAttack", new NormalAttack());
+		animator.AddBehaviour("JumpAttack", new JumpAttack());
 		bull.AddComponent<Rigidbody>();
 		bull.AddComponent<BoxCollider>();
 		Obj("BullMesh", bull.transform).AddComponent<SkinnedMeshRenderer>();
-		// The camera rig's poses (CameraPositionController blends EmptyBody between the others).
-		Obj("EmptyBody", bull.transform, new Vector3(0, 4, -8));
-		Obj("CloseUp", bull.transform, new Vector3(2, 2, -4));
-		Obj("OverTheShoulder", bull.transform, new Vector3(1, 3, -5));
-		Obj("BirdsEye", bull.transform, new Vector3(0, 15, -5));
+		// The camera rig, which the follow camera keeps behind, and its poses (CameraPositionController
+		// blends EmptyBody between the others): nearer, beside and above.
+		Obj("EmptyBody", bull.transform, Vector3.zero);
+		Obj("CloseUp", bull.transform, new Vector3(2, -2, 4));
+		Obj("OverTheShoulder", bull.transform, new Vector3(1, -1, 3));
+		Obj("BirdsEye", bull.transform, new Vector3(0, 11, 3));
 		PlayerController controller = bull.AddComponent<PlayerController>();
 		Set(controller, "forwardSpeed", 20f);
 		Set(controller, "backwardSpeed", 8f);

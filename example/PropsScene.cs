@@ -243,7 +243,7 @@ public partial class Host
 		GameObject tools = Obj("DevTools");
 		tools.AddComponent<ScreenShot>();
 		tools.AddComponent<PlayMovie>();
-		Label(tools.transform, "lbl_FPS").gameObject.AddComponent<CSharpFPS>();
+		Label(GameObject.FindWithTag("Hud").transform, "lbl_FPS").gameObject.AddComponent<CSharpFPS>();
 		RecordingScript recording = tools.AddComponent<RecordingScript>();
 		Btn(tools.transform, "btn_Record", recording, "recordingClicked");
 	}

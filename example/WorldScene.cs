@@ -1,4 +1,4 @@
-// The level scene's world: camera helpers, the other player, NPCs and wildlife,
+// The level scene's world: camera helpers, NPCs and wildlife,
 // and their Resources prefabs.
 using UnityEngine;
 using UnityEngine.UI;
@@ -107,53 +107,6 @@ public partial class Host
 		soldier.AddComponent<NPCAttackController>();
 		Trigger("NPCRange", world.transform).AddComponent<NPCDisableEnableInSpecificRange>();
 		Trigger("EnableDisableZone", world.transform, "EnableDisable");
-
-		BuildCrocodileMode(world.transform);
-	}
-
-	// The crocodile's own setting, kept inactive: the bull levels never show it; a test activates it
-	// (and puts the bull away) to play the crocodile.
-	static void BuildCrocodileMode(Transform world)
-	{
-		GameObject mode = Obj("CrocodileMode", world, new Vector3(500, 0, 0));
-		GameObject croc = Obj("Crocodile", mode.transform, Vector3.zero, "Player");
-		croc.AddComponent<CharacterController>();
-		Animator anim = croc.AddComponent<Animator>();
-		anim.states.Add("MovementBlendTree");
-		Animator crocAnimator = croc.GetComponent<Animator>();
-		crocAnimator.AddBehaviour("Idle", new Idle());
-		crocAnimator.AddBehaviour("Walk", new Walk());
-		crocAnimator.AddBehaviour("Run", new setRunTrue());
-		crocAnimator.AddBehaviour("JumpAttack", new JumpAttack());
-		crocAnimator.AddBehaviour("NormalAttack", new NormalAttack());
-		crocAnimator.AddBehaviour("BiteLow", new BiteLow());
-		crocAnimator.AddBehaviour("Grab", new RandomGrab());
-		croc.AddComponent<Player>();
-		Obj("Water Fountain Mod", croc.transform).AddComponent<ParticleSystem>();
-		croc.AddComponent<PlayerIsOnLandOrWater>();
-		Trigger("BiteDetector", croc.transform).AddComponent<NPCDetector>();
-		GameObject detect = Obj("CougarDetect", croc.transform, Vector3.zero, "CougarDetect");
-		NPCDetectorCougarEdition cougar = detect.AddComponent<NPCDetectorCougarEdition>();
-		cougar.Jaw = Obj("Jaw", croc.transform, new Vector3(0, 1, 1), "Jaw").transform;
-		Obj("DyingNPCPosition", mode.transform, new Vector3(0, 0, 2));
-
-		GameObject beach = Obj("BeachFollower", mode.transform);
-		beach.AddComponent<SphereCollider>().isTrigger = true;
-		beach.AddComponent<CrocodileJumpOnBeach>();
-		Obj("Water1", mode.transform, new Vector3(0, -1, 20), "Water1").AddComponent<MeshCollider>();
-		Obj("Beach", mode.transform, new Vector3(0, -1, -20), "Land").AddComponent<BoxCollider>();
-		Obj("Lake", mode.transform, new Vector3(0, -2, 40), "Water").AddComponent<BoxCollider>();
-		CameraDistanceController distance = Obj("CameraDistance", mode.transform).AddComponent<CameraDistanceController>();
-		distance.upperVal = 3;
-		Picture(mode.transform, "JoystickPopup");
-		Picture(mode.transform, "AttackNowImage").enabled = false;
-		Label(mode.transform, "AttackNowText", "Attack now!").enabled = false;
-
-		// Prey: a man to grab, a duck to bite.
-		GameObject man = Npc("Male1", mode.transform, new Vector3(0, 0, 2), "Enemy", false);
-		man.AddComponent<PerformanceOptimization>();
-		Npc("Duck", mode.transform, new Vector3(0, 0, 1), "Animal", false);
-		mode.SetActive(false);
 	}
 
 	static Transform Points(string name, Transform parent, Vector3 at, int count, float step)
@@ -164,15 +117,17 @@ public partial class Host
 	}
 
 	// An NPC body: animator, rigidbody, solid collider, a RAIN rig child and (if it notices the
-	// player) a trigger around it.
+	// player) a trigger around it, on a child of its own; those that notice the player sleep out of
+	// the EnableDisable zone.
 	static GameObject Npc(string name, Transform parent, Vector3 at, string tag, bool aware)
 	{
 		GameObject npc = Obj(name, parent, at, tag);
 		npc.AddComponent<Animator>();
 		npc.AddComponent<Rigidbody>().useGravity = false;
 		npc.AddComponent<BoxCollider>();
-		if (aware) npc.AddComponent<SphereCollider>().isTrigger = true;
+		if (aware) Obj("Awareness", npc.transform).AddComponent<SphereCollider>().isTrigger = true;
 		Obj("AI", npc.transform).AddComponent<AIRig>();
+		if (aware) npc.AddComponent<PerformanceOptimization>();
 		return npc;
 	}
 

@@ -35,7 +35,7 @@ public class ScreenShot : MonoBehaviour {
     // create a file and save it
     byte[] bytes = texture.EncodeToPNG();
     // count starts at 0 on every run, so files from an earlier run are overwritten.
-    File.WriteAllBytes(Application.dataPath+"Desktop/testscreen-" + count + ".png", bytes);
+    File.WriteAllBytes(Application.dataPath+"/Desktop/testscreen-" + count + ".png", bytes);
     count++;
 
     // cleanup

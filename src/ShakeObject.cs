@@ -90,5 +90,6 @@ public class ShakeObject : MonoBehaviour
 		shake = false;
 		rotateDown = false;
 		rotateUp = false;
+		transform.rotation = Quaternion.Euler (originalRotation);
 	}
 }

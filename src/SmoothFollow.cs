@@ -1,7 +1,8 @@
 using UnityEngine;
 
-// The follow camera (on the main camera): keeps behind and above the player, damped, looking at
-// it, or at the cinematic target while one is set.
+// The follow camera (on the main camera): keeps behind and above the player's camera rig (its
+// "EmptyBody", which CameraPositionController moves for its poses, else the player), damped,
+// looking at it, or at the cinematic target while one is set.
 public class SmoothFollow : MonoBehaviour
 {
 	public static GameObject cinematicTarget;
@@ -19,8 +20,10 @@ public class SmoothFollow : MonoBehaviour
 
 	private Transform player;
 
+	// Each level's camera starts at its mode's distance.
 	void Start()
 	{
+		Variables.cameraDistance = 0f;
 		SetCameraAngle();
 	}
 
@@ -61,7 +64,7 @@ public class SmoothFollow : MonoBehaviour
 		if (player == null)
 		{
 			GameObject playerObject = GameObject.FindWithTag(Tags.player);
-			player = playerObject != null ? playerObject.transform : null;
+			player = playerObject == null ? null : playerObject.transform.Find("EmptyBody") ?? playerObject.transform;
 		}
 		return player;
 	}

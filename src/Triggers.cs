@@ -126,5 +126,7 @@ public class Triggers : MonoBehaviour
 		OnStadiumEnter = null;
 		OnSpawnTrigger = null;
 		OnAttackTutorial = null;
+		// The next level starts outside the stadium's flashes, as the first one does.
+		Variables.locationstatus = Variables.LocationStatus.INSIDE_STADIUM;
 	}
 }

@@ -123,11 +123,11 @@ public class LevelTests
 	{
 		Host host = Enter(0, 1);
 		GameObject bull = GameObject.FindWithTag("Player");
-		Transform rig = bull.transform.Find("EmptyBody");
+		Transform camera = Camera.main.transform;
 		host.Run("touch Player(Clone) EntranceCorridor", "wait 2");
-		Assert.True(Vector3.Distance(new Vector3(1, 3, -5), rig.localPosition) < 0.01f);
+		Assert.True(Vector3.Distance(new Vector3(1, 3, -5), camera.position - bull.transform.position) < 0.2f);
 		host.Run("part Player(Clone) EntranceCorridor", "wait 2");
-		Assert.True(Vector3.Distance(new Vector3(0, 4, -8), rig.localPosition) < 0.01f);
+		Assert.True(Vector3.Distance(new Vector3(0, 4, -8), camera.position - bull.transform.position) < 0.2f);
 
 		host.Run("tap btn_NormalAttack");
 		NPCDetectorCougarEdition detector = bull.GetComponentInChildren<NPCDetectorCougarEdition>();

@@ -41,6 +41,13 @@ public class PropsTests
 		Assert.True(car.GetComponent<Rigidbody>().velocity.y > 0f);
 		Assert.Contains("Handheld.Vibrate", Engine.Log);
 
+		// The wheel-driven car turns onto its path and drives to its second point.
+		Transform car2 = host.Find("Car2").transform;
+		host.Run("wait 22");
+		Assert.InRange(car2.position.x, -104f, -96f);
+		Assert.True(car2.position.z > 200f);
+		Assert.True(host.Find("Car2WheelRL").transform.localEulerAngles.x != 0f);
+
 		host.Run("touch Player(Clone) FenceShard1", "touch Player(Clone) Hydrant1", "touch Player(Clone) Boat1", "touch Player(Clone) Hurdle1", "touch Player(Clone) Hut1");
 		Assert.Equal(RigidbodyConstraints.None, host.Find("FenceShard1").GetComponent<Rigidbody>().constraints);
 		Assert.True(host.Find("HydrantWater").activeSelf);
@@ -57,13 +64,13 @@ public class PropsTests
 		Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Exception") && l.Contains("Props"));
 	}
 
+	// The device's memory, as the start reads it.
 	[Fact]
 	public void DeviceMemoryPicksTheQualityAndShadowsFollowIt()
 	{
-		int memory = SystemInfo.systemMemorySize;
 		try
 		{
-			SystemInfo.systemMemorySize = 3000;
+			System.Environment.SetEnvironmentVariable("UNITY_SYSTEM_MEMORY_SIZE", "3000");
 			Host host = Enter();
 			Assert.Equal(1, QualitySettings.GetQualityLevel());
 			Assert.Equal(3000, StaticVariables.SystemMemorySize);
@@ -71,13 +78,13 @@ public class PropsTests
 			Assert.Equal(ShadowCastingMode.On, host.Find("Statue").GetComponent<MeshRenderer>().shadowCastingMode);
 			Assert.Equal(LightShadows.Hard, host.Find("Sun").GetComponent<Light>().shadows);
 
-			SystemInfo.systemMemorySize = 768;
+			System.Environment.SetEnvironmentVariable("UNITY_SYSTEM_MEMORY_SIZE", "768");
 			host = Enter();
 			Assert.Equal(0, QualitySettings.GetQualityLevel());
 			Assert.False(host.Find("Ground").GetComponent<MeshRenderer>().receiveShadows);
 			Assert.Equal(LightShadows.None, host.Find("Sun").GetComponent<Light>().shadows);
 		}
-		finally { SystemInfo.systemMemorySize = memory; }
+		finally { System.Environment.SetEnvironmentVariable("UNITY_SYSTEM_MEMORY_SIZE", null); }
 	}
 
 	[Fact]
@@ -114,44 +121,52 @@ public class PropsTests
 		Assert.False(host.Find("StadiumEntry").GetComponent<Collider>().enabled);
 		host.Run("touch Player(Clone) StadiumExit");
 		Assert.False(flash.isPlaying);
+		// A restart after the stadium opens the level as the first start does.
+		host.Run("touch Player(Clone) StadiumEntry", "touch Player(Clone) StadiumExit", "wait 5", "tap btn_Pause", "tap btn_Restart", "wait 1");
+		Assert.False(host.Find("CameraFlash1").GetComponent<ParticleSystem>().isPlaying);
+		Assert.True(host.Find("StadiumEntry").GetComponent<Collider>().enabled);
+
+		// The stall rocks and comes back upright; the thunder plays while it is on.
+		Transform stall = host.Find("FruitStall").transform;
+		host.Run("event FruitStall shakeObject", "wait 0.3");
+		Assert.NotEqual(0f, stall.eulerAngles.z);
+		host.Run("wait 1");
+		Assert.Equal(0f, stall.eulerAngles.z);
+		host.Run("event Thunder setIsThunderActive true");
+		Assert.Contains("Sound: THUNDERSOUND", Engine.Log);
 
 		host.Run("event LevelCues NavMesh1Enabled", "event LevelCues hidehud");
 		Assert.NotNull(host.Find("NavMesh1"));
 		Assert.Null(host.Find("Hud"));
 	}
 
+	// Screenshots go to the game's data folder's Desktop, when there is one.
 	[Fact]
 	public void KWritesNumberedScreenshotsAndTheFpsLabelCounts()
 	{
-		string dataPath = Application.dataPath;
-		string folder = Path.Combine(Path.GetTempPath(), "bull-shots-" + System.Guid.NewGuid().ToString("N")) + "/";
-		try
-		{
-			Application.dataPath = folder;
-			Directory.CreateDirectory(folder + "Desktop");
-			Host host = Enter(0, 1);
-			host.Run("key k", "key k");
-			byte[] png = File.ReadAllBytes(folder + "Desktop/testscreen-1.png");
-			Assert.Equal(new byte[] { 137, 80, 78, 71 }, png[..4]);
-			Assert.True(File.Exists(folder + "Desktop/testscreen-0.png"));
-			Assert.Equal("FPS = 30.00", host.Find("lbl_FPS").GetComponent<UnityEngine.UI.Text>().text);
-			Assert.Equal(60, Application.targetFrameRate);
-			Assert.Contains("Handheld.PlayFullScreenMovie: TestVideo.mp4 (Full, Fill)", Engine.Log);
+		Host host = Enter(0, 1);
+		string desktop = Path.Combine(Application.persistentDataPath, "Assets", "Desktop");
+		Directory.CreateDirectory(desktop);
+		host.Run("key k", "key k");
+		byte[] png = File.ReadAllBytes(Path.Combine(desktop, "testscreen-1.png"));
+		Assert.Equal(new byte[] { 137, 80, 78, 71 }, png[..4]);
+		Assert.True(File.Exists(Path.Combine(desktop, "testscreen-0.png")));
+		Assert.Contains("lbl_FPS=\"FPS = 30.00\"", host.OpenMenus());
+		Assert.Equal(60, Application.targetFrameRate);
+		Assert.Contains("Handheld.PlayFullScreenMovie: TestVideo.mp4 (Full, Fill)", Engine.Log);
 
-			RecordingScript recording = Object.FindObjectOfType<RecordingScript>();
-			host.Run("tap btn_Record");
-			Assert.False((bool)Field(recording, "recording"));
-			recording.OnReadyForRecording(true);
-			host.Run("tap btn_Record", "tap btn_Record");
-			Assert.True((bool)Field(recording, "recording"));
-			Assert.True((bool)Field(recording, "stopped"));
+		RecordingScript recording = Object.FindObjectOfType<RecordingScript>();
+		host.Run("tap btn_Record");
+		Assert.False((bool)Field(recording, "recording"));
+		recording.OnReadyForRecording(true);
+		host.Run("tap btn_Record", "tap btn_Record");
+		Assert.True((bool)Field(recording, "recording"));
+		Assert.True((bool)Field(recording, "stopped"));
 
-			// Without the folder the write fails; the game plays on.
-			Directory.Delete(folder + "Desktop", true);
-			host.Run("key k", "wait 1");
-			Assert.Contains(Engine.Log, l => l.StartsWith("Exception: DirectoryNotFoundException"));
-			Assert.Equal(GameManager.GameState.GAMEPLAY, GameManager.Instance.GetCurrentGameState());
-		}
-		finally { Application.dataPath = dataPath; }
+		// Without the folder the write fails; the game plays on.
+		Directory.Delete(desktop, true);
+		host.Run("key k", "wait 1");
+		Assert.Contains(Engine.Log, l => l.StartsWith("Exception: DirectoryNotFoundException"));
+		Assert.Equal(GameManager.GameState.GAMEPLAY, GameManager.Instance.GetCurrentGameState());
 	}
 }

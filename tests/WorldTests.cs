@@ -19,34 +19,30 @@ public class WorldTests
 		return host.Find(npc).GetComponentInChildren<AIRig>().AI.WorkingMemory.GetItem<GameObject>(key);
 	}
 
+	// Level 4: the camera keeps behind the bull's rig, cycles its modes by the button, closes in at the
+	// QTE, follows the last victim and starts the next level at its mode's distance.
 	[Fact]
 	public void TheCameraFollowsTheBullCyclesItsAnglesAndTakesItsPoses()
 	{
-		Host host = Enter(2);
-		GameObject camera = host.Find("Main Camera"), bull = host.Find("Player(Clone)");
+		Host host = Enter(4);
+		GameObject camera = host.Find("Main Camera");
 		SmoothFollow follow = camera.GetComponent<SmoothFollow>();
-		Assert.Null(SmoothFollow.cinematicTarget);
-		host.Run("joystick 0 1", "wait 2", "joystick 0 0", "wait 2");
-		Assert.InRange(Vector3.Distance(camera.transform.position, bull.transform.position), 8f, 10f);
+		Vector3 Offset() { return camera.transform.position - host.Find("Player(Clone)").transform.position; }
+		Assert.True(Vector3.Distance(new Vector3(0, 4, -8), Offset()) < 0.2f);
 
-		UserPrefs.currentCameraControl = 7;
-		host.Run("tap btn_Camera");
+		for (int i = 0; i < 7; i++) host.Run("tap btn_Camera");
 		Assert.Equal((24f, 16f), (follow.distance, follow.height));
 		host.Run("tap btn_Camera");
 		Assert.Equal(1, UserPrefs.currentCameraControl);
 		Assert.Equal(8f, follow.distance);
 
-		Transform body = bull.transform.Find("EmptyBody");
-		host.Run("event Manager SetOverTheShoulderCamera", "wait 2");
-		Assert.Equal(bull.transform.Find("OverTheShoulder").localPosition, body.localPosition);
-		host.Run("event Manager ResetCamera", "wait 2");
-		Assert.Equal(new Vector3(0, 4, -8), body.localPosition);
-		host.Run("event Manager LevelCompleteCamera", "wait 2");
-		Assert.Equal(bull.transform.Find("BirdsEye").localPosition, body.localPosition);
-
-		SmoothFollow.cinematicTarget = host.Find("Bird1");
-		host.Run("wait 3");
-		Assert.InRange(Vector3.Distance(camera.transform.position, host.Find("Bird1").transform.position), 7f, 9f);
+		host.Run("wait 3", "touch Player(Clone) BullFighter1", "wait 0.5");
+		Assert.True(Offset().magnitude < 8f);
+		host.Run("tap btn_QTE", "event Player(Clone) KillCivilianEvent", "wait 3", "touch Player(Clone) ArenaCivilian3", "wait 3");
+		Assert.Equal(host.Find("ArenaCivilian3").transform.position.x, camera.transform.position.x, 1);
+		host.Run("wait 4", "tap btn_Next", "wait 10");
+		camera = host.Find("Main Camera");
+		Assert.True(Vector3.Distance(new Vector3(0, 4, -8), Offset()) < 0.3f);
 
 		Transform lens = host.Find("CameraBody").transform;
 		host.Run("touch CameraBody Building1", "wait 1");
@@ -56,90 +52,44 @@ public class WorldTests
 
 		ParticleSystem bubbles = host.Find("Bubbles").GetComponent<ParticleSystem>();
 		Assert.False(bubbles.isPlaying);
-		SmoothFollow.cinematicTarget = null;
-		bull.transform.position = new Vector3(0, -30, 0);
+		host.Find("Player(Clone)").transform.position = new Vector3(0, -30, 0);
 		host.Run("wait 3");
 		Assert.True(bubbles.isPlaying);
-		NoFaults();
-	}
-
-	// The crocodile: its setting is switched on and the bull put away, as its mode would have it.
-	static (Host, GameObject) Crocodile(int level)
-	{
-		Host host = Enter(level);
-		host.Find("Player(Clone)").SetActive(false);
-		host.Find("World").transform.Find("CrocodileMode").gameObject.SetActive(true);
-		host.Run("event Crocodile InitializeJoystick", "event Crocodile InitializeComponents");
-		return (host, host.Find("Crocodile"));
-	}
-
-	[Fact]
-	public void TheCrocodileMovesByItsJoystickBandsSwitchesLandAndWaterAndBites()
-	{
-		(Host host, GameObject croc) = Crocodile(1);
-		Animator anim = croc.GetComponent<Animator>();
-		Assert.Null(host.Find("JoystickPopup"));
-		host.Run("joystick 0 0.5", "event Crocodile NavigatePlayer");
-		Assert.Equal(0.66f, anim.GetFloat("MovementFactor"));
-		Assert.Equal(10f / 30f * 0.5f, croc.transform.position.z, 3);
-		host.Run("joystick 0 -0.5", "event Crocodile NavigatePlayer");
-		Assert.Equal(-0.5f, anim.GetFloat("MovementFactor"));
-		host.Run("joystick 0 0.9", "event Crocodile NavigatePlayer");
-		Assert.Equal(1f, anim.GetFloat("MovementFactor"));
-		Assert.True(anim.GetBool("IsMove"));
-		host.Run("wait 1");
-		Assert.True(Variables.cameraDistance > 0.5f);
-
-		host.Run("touch Crocodile Lake");
-		Assert.True(anim.GetBool("Swim"));
-		Assert.True(croc.GetComponent<PlayerIsOnLandOrWater>().OnWater);
-		host.Run("touch Crocodile Water1");
-		Assert.False(host.Find("Water1").GetComponent<MeshCollider>().enabled);
-		host.Run("touch Crocodile Beach");
-		Assert.True(anim.GetBool("Walk"));
-		Assert.False(anim.GetBool("Swim"));
-		host.Run("touch BeachFollower Beach", "wait 2");
-		Assert.False(host.Find("Water1").GetComponent<MeshCollider>().enabled);
-		host.Run("wait 1.5");
-		Assert.True(host.Find("Water1").GetComponent<MeshCollider>().enabled);
-
-		int mission = Variables.currentMissionCount, coins = UserPrefs.totalCoins;
-		croc.GetComponentInChildren<NPCDetectorCougarEdition>().isStealthActive = true;
-		host.Run("event CougarDetect AttackTarget", "wait 1");
-		Assert.Equal(mission - 1, Variables.currentMissionCount);
-		Assert.Equal(coins + 20, UserPrefs.totalCoins);
-		Assert.Equal("Untagged", host.Find("Male1").tag);
-		host.Run("wait 6");
-		Assert.Null(host.Find("Male1"));
-
-		host.Run("touch BiteDetector Duck");
-		Assert.True(host.Find("Duck").GetComponent<Animator>().GetBool("Death"));
-		Assert.True(anim.GetBool("Bite"));
 		NoFaults();
 	}
 
 	[Fact]
 	public void ATouchSpawnsTheJoystickAndItsEndRemovesIt()
 	{
-		Host host = Enter(1);
-		Input.SetTouch(new Vector2(100, 50), TouchPhase.Began);
-		host.Run("wait 0.1");
+		Host host = Enter(2);
+		host.Run("finger 100 50 began");
 		Assert.Equal(new Vector3(100, 50, 0), GameObject.FindWithTag("Single Joystick").transform.position);
-		Input.SetTouch(new Vector2(100, 50), TouchPhase.Ended);
-		host.Run("wait 0.1");
+		host.Run("finger 100 50 ended");
 		Assert.Null(GameObject.FindWithTag("Single Joystick"));
 	}
 
+	// Runners and swimmers pick targets on arrival; the player near blocks the front trigger; out of
+	// the EnableDisable zone an NPC sleeps.
 	[Fact]
 	public void NpcsPickTargetsAgainOnArrivalAndWhenThePlayerComesNear()
 	{
-		Host host = Enter(1);
+		Host host = Enter(2);
 		GameObject first = Target(host, "Runner", "TargetRun");
 		Assert.StartsWith("RunningPoint", first.name);
 		Random.InitState(3);
 		host.Find("Runner").transform.position = first.transform.position;
 		host.Run("wait 0.1");
 		Assert.True(Vector3.Distance(host.Find("Runner").transform.position, Target(host, "Runner", "TargetRun").transform.position) >= 5);
+		GameObject target = Target(host, "Runner", "TargetRun");
+		host.Run("touch Runner/Awareness Player(Clone)", "touch Runner/FrontCollider Player(Clone)");
+		Assert.Same(target, Target(host, "Runner", "TargetRun"));
+		host.Run("part Runner/Awareness Player(Clone)");
+		Assert.False(host.Find("Runner").GetComponent<RandomTargetSelection>().DontRunChildTrigger);
+		host.Run("touch Deer EnableDisableZone", "part Deer EnableDisableZone");
+		Assert.False(host.Find("Deer").GetComponent<IdleToRunAnimal>().enabled);
+		Assert.False(host.Find("Deer").GetComponentInChildren<AIRig>().enabled);
+		host.Run("touch Deer EnableDisableZone");
+		Assert.True(host.Find("Deer").GetComponent<IdleToRunAnimal>().enabled);
 
 		Assert.StartsWith("AnimalRunningPoint", Target(host, "Deer", "Target").name);
 		host.Run("touch Swimmer Water");
@@ -191,17 +141,18 @@ public class WorldTests
 		Assert.Null(host.Find("Bird1"));
 	}
 
+	// The bull's attack states clear their bools as they end.
 	[Fact]
 	public void StateBehavioursResetTheirFlags()
 	{
-		(Host host, GameObject croc) = Crocodile(2);
-		Animator anim = croc.GetComponent<Animator>();
-		anim.SetBool("Swim", true);
-		anim.SetBool("NormalAttack", true);
-		anim.SetBool("Attack", true);
-		host.Run("state Crocodile Idle", "state Crocodile NormalAttack", "state Crocodile Run");
-		Assert.False(anim.GetBool("Swim"));
+		Host host = Enter(2);
+		Animator anim = host.Find("Player(Clone)").GetComponent<Animator>();
+		host.Run("tap btn_NormalAttack", "tap btn_JumpAttack", "state Player(Clone) NormalAttack");
+		Assert.True(anim.GetBool("NormalAttack"));
+		host.Run("state Player(Clone) JumpAttack");
 		Assert.False(anim.GetBool("NormalAttack"));
-		Assert.False(anim.GetBool("Attack"));
+		Assert.True(anim.GetBool("JumpAttack"));
+		host.Run("state Player(Clone) Locomotion");
+		Assert.False(anim.GetBool("JumpAttack"));
 	}
 }

@@ -17,7 +17,9 @@ namespace UnityEngine
 	{
 		static Dictionary<int, string> names = new Dictionary<int, string>();
 		[NonSerialized] Dictionary<string, object> parameters = new Dictionary<string, object>();
-		[NonSerialized] List<KeyValuePair<string, StateMachineBehaviour>> behaviours = new List<KeyValuePair<string, StateMachineBehaviour>>();
+		// The controller's state behaviours and their states: shared, as the controller asset is, by a clone.
+		List<StateMachineBehaviour> behaviours = new List<StateMachineBehaviour>();
+		List<string> behaviourStates = new List<string>();
 		[NonSerialized] AnimatorStateInfo state;
 		/// <summary>Host side: the states of the controller, as the editor made them.</summary>
 		public List<string> states = new List<string>();
@@ -59,7 +61,8 @@ namespace UnityEngine
 		/// <summary>Host side: a behaviour on a state of the controller, as the editor attaches it.</summary>
 		public void AddBehaviour(string stateName, StateMachineBehaviour behaviour)
 		{
-			behaviours.Add(new KeyValuePair<string, StateMachineBehaviour>(stateName, behaviour));
+			behaviours.Add(behaviour);
+			behaviourStates.Add(stateName);
 			if (!states.Contains(stateName)) states.Add(stateName);
 		}
 		/// <summary>Enters a state: the old state's behaviours get OnStateExit, the new one's OnStateEnter.</summary>
@@ -68,10 +71,10 @@ namespace UnityEngine
 			AnimatorStateInfo old = state;
 			state = new AnimatorStateInfo { stateName = stateName, normalizedTime = normalizedTime, length = length };
 			if (old.stateName == stateName) return;
-			foreach (KeyValuePair<string, StateMachineBehaviour> b in behaviours.ToArray())
-				if (b.Key == old.stateName) b.Value.OnStateExit(this, old, 0);
-			foreach (KeyValuePair<string, StateMachineBehaviour> b in behaviours.ToArray())
-				if (b.Key == stateName) b.Value.OnStateEnter(this, state, 0);
+			for (int i = 0; i < behaviours.Count; i++)
+				if (behaviourStates[i] == old.stateName) behaviours[i].OnStateExit(this, old, 0);
+			for (int i = 0; i < behaviours.Count; i++)
+				if (behaviourStates[i] == stateName) behaviours[i].OnStateEnter(this, state, 0);
 		}
 	}
 }

@@ -48,6 +48,8 @@ namespace UnityEngine
 			if (isKinematic) return;
 			ConstantForce cf = GetComponent<ConstantForce>();
 			if (cf != null && cf.enabled) { AddForce(cf.force); AddRelativeForce(cf.relativeForce); }
+			WheelCollider[] wheels = GetComponentsInChildren<WheelCollider>();
+			if (wheels.Length > 0) Drive(wheels);
 			velocity *= Mathf.Clamp01(1f - drag * Time.fixedDeltaTime);
 			Vector3 step = velocity * Time.fixedDeltaTime;
 			if ((constraints & RigidbodyConstraints.FreezePositionX) != 0) step.x = 0f;
@@ -56,6 +58,30 @@ namespace UnityEngine
 			transform.position += step;
 			if ((constraints & RigidbodyConstraints.FreezeRotation) == 0 && angularVelocity.sqrMagnitude > 0f)
 				transform.rotation = Quaternion.Euler(angularVelocity * (Time.fixedDeltaTime * Mathf.Rad2Deg)) * transform.rotation;
+		}
+
+		// A small wheel rule, no tyre model: motor torque drives along the body's forward, brake torque
+		// slows it to a stop, the steered wheels turn it as a bicycle of the wheels' length would; the
+		// wheels do not slide sideways.
+		void Drive(WheelCollider[] wheels)
+		{
+			float speed = Vector3.Dot(velocity, transform.forward), push = 0f, brake = 0f, steer = 0f;
+			float front = float.MinValue, rear = float.MaxValue, dt = Time.fixedDeltaTime;
+			int steered = 0;
+			foreach (WheelCollider w in wheels)
+			{
+				push += w.motorTorque / w.radius;
+				brake += w.brakeTorque / w.radius;
+				if (w.steerAngle != 0f) { steer += w.steerAngle; steered++; }
+				front = Math.Max(front, w.transform.localPosition.z);
+				rear = Math.Min(rear, w.transform.localPosition.z);
+			}
+			speed += push / mass * dt;
+			float slow = brake / mass * dt;
+			speed = Math.Abs(speed) <= slow ? 0f : speed - Mathf.Sign(speed) * slow;
+			if (steered > 0 && front > rear)
+				transform.Rotate(0f, speed * dt / (front - rear) * (float)Math.Tan(steer / steered * Mathf.Deg2Rad) * Mathf.Rad2Deg, 0f);
+			velocity = transform.forward * speed + Vector3.up * velocity.y;
 		}
 	}
 
@@ -174,8 +200,8 @@ namespace UnityEngine
 			if (ca.isTrigger || cb.isTrigger)
 			{
 				triggerContacts.Add(new KeyValuePair<Collider, Collider>(ca, cb));
-				a.Deliver("OnTriggerEnter", cb);
-				b.Deliver("OnTriggerEnter", ca);
+				Trigger(ca, "OnTriggerEnter", cb);
+				Trigger(cb, "OnTriggerEnter", ca);
 				return;
 			}
 			Vector3 point = (a.transform.position + b.transform.position) * 0.5f;
@@ -192,8 +218,8 @@ namespace UnityEngine
 			if (ca == null || cb == null) return;
 			if (triggerContacts.RemoveAll(p => (p.Key == ca && p.Value == cb) || (p.Key == cb && p.Value == ca)) > 0)
 			{
-				a.Deliver("OnTriggerExit", cb);
-				b.Deliver("OnTriggerExit", ca);
+				Trigger(ca, "OnTriggerExit", cb);
+				Trigger(cb, "OnTriggerExit", ca);
 				return;
 			}
 			a.Deliver("OnCollisionExit", new Collision { collider = cb });
@@ -206,9 +232,18 @@ namespace UnityEngine
 			foreach (KeyValuePair<Collider, Collider> p in triggerContacts.ToArray())
 			{
 				if (!p.Key.gameObject.activeInHierarchy || !p.Value.gameObject.activeInHierarchy) continue;
-				p.Key.gameObject.Deliver("OnTriggerStay", p.Value);
-				p.Value.gameObject.Deliver("OnTriggerStay", p.Key);
+				Trigger(p.Key, "OnTriggerStay", p.Value);
+				Trigger(p.Value, "OnTriggerStay", p.Key);
 			}
+		}
+
+		// A trigger message goes to the collider's object and, when the collider is a child's without a
+		// body of its own, to the object of the body it belongs to.
+		static void Trigger(Collider own, string message, Collider other)
+		{
+			own.gameObject.Deliver(message, other);
+			Rigidbody body = own.attachedRigidbody;
+			if (body != null && body.gameObject != own.gameObject) body.gameObject.Deliver(message, other);
 		}
 
 		static bool IsIgnored(Collider a, Collider b)

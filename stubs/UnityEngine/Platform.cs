@@ -144,7 +144,8 @@ namespace UnityEngine
 	{
 		/// <summary>Set by the environment variable UNITY_PERSISTENT_DATA_PATH, else the working folder.</summary>
 		public static string persistentDataPath = Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH") ?? Directory.GetCurrentDirectory();
-		public static string dataPath = persistentDataPath + Path.DirectorySeparatorChar;
+		// The game's data folder, "<folder>/Assets" as in Unity, here inside the persistent data folder.
+		public static string dataPath { get { return Path.Combine(persistentDataPath, "Assets"); } }
 		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
 		public static int targetFrameRate = -1;
 		public static int loadedLevel { get { return Engine.SceneIndex; } }

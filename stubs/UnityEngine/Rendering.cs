@@ -400,8 +400,9 @@ namespace UnityEngine
 
 	public static class SystemInfo
 	{
-		/// <summary>Settable by the host: megabytes of system memory, of graphics memory, and shadow support.</summary>
-		public static int systemMemorySize = 2048;
+		/// <summary>Megabytes of system memory: the device's, from UNITY_SYSTEM_MEMORY_SIZE (else 2048).</summary>
+		public static int systemMemorySize { get { int mb; return int.TryParse(System.Environment.GetEnvironmentVariable("UNITY_SYSTEM_MEMORY_SIZE"), out mb) ? mb : 2048; } }
+		/// <summary>Settable by the host: megabytes of graphics memory, and shadow support.</summary>
 		public static int graphicsMemorySize = 512;
 		public static bool supportsShadows = true;
 	}
