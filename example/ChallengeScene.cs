@@ -38,15 +38,16 @@ public partial class Host
 		Obj("ArrowMesh", arrow.transform).AddComponent<MeshRenderer>();
 		arrow.AddComponent<ArrowDirectionController>();
 
-		// The targets, named as ARROW_TARGETS names them; "500" (area 5's first) is the drowning boy.
+		// The targets, named as ARROW_TARGETS names them; "500" (area 5's first) is where the drowning
+		// boy is led.
 		GameObject targets = Obj("ChallengeTargets");
-		HashSet<string> made = new HashSet<string> { "500" };
+		HashSet<string> made = new HashSet<string>();
 		int n = 0;
 		foreach (string[] row in Constants.ARROW_TARGETS)
 			foreach (string name in row)
 				if (made.Add(name)) Obj(name, targets.transform, new Vector3(-200 + 10 * n++, 0, 150)).AddComponent<BoxCollider>().isTrigger = true;
 		GameObject lake = Obj("Lake", null, new Vector3(100, 0, 200));
-		GameObject boy = Obj("500", lake.transform);
+		GameObject boy = Obj("DrowningBoy", Obj("SinkingBoat", lake.transform).transform);
 		boy.AddComponent<Animator>();
 		boy.AddComponent<Rigidbody>();
 		boy.AddComponent<SphereCollider>().isTrigger = true;

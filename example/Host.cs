@@ -168,7 +168,7 @@ public partial class Host
 	}
 
 	// An object as a person would see it in the editor: where it is, how it turns, its animator's
-	// parameters and its components (those switched off marked).
+	// parameters and its components (those switched off marked, sounds and effects playing too).
 	void Show(GameObject go)
 	{
 		Transform t = go.transform;
@@ -178,7 +178,11 @@ public partial class Host
 		output.WriteLine("  components: " + string.Join(", ", go.GetComponents<Component>().Select(c =>
 		{
 			PropertyInfo enabled = c.GetType().GetProperty("enabled");
-			return c.GetType().Name + (enabled != null && !(bool)enabled.GetValue(c) ? " (off)" : "");
+			AudioSource audio = c as AudioSource;
+			ParticleSystem particles = c as ParticleSystem;
+			return c.GetType().Name + (enabled != null && !(bool)enabled.GetValue(c) ? " (off)" : "")
+				+ (audio != null && audio.isPlaying ? " (playing " + (audio.clip != null ? audio.clip.name : "a one-shot") + ")" : "")
+				+ (particles != null && particles.isPlaying ? " (playing)" : "");
 		})));
 	}
 

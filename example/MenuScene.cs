@@ -199,6 +199,7 @@ public partial class Host
 			Button b = Btn(buy.buyPanel.transform, name, null, null);
 			b.onClick.AddPersistentListener(popup, "onBtnClick", b.gameObject);
 		}
+		Btn(buy.buyPanel.transform, "btn_UnlockAll", GameManager.Instance, "PurchasePackage", Constants.PACKAGE_UNLOCK_ALL_PLAYERS);
 		SelectionMenuButtonHandler buttons = menu.AddComponent<SelectionMenuButtonHandler>();
 		foreach (string name in new[] { "btn_Back", "btn_Play", "btn_Coins" })
 		{

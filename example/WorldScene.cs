@@ -86,8 +86,6 @@ public partial class Host
 		Set(bull, "waypoints", Points("NPCBullRoute", world.transform, new Vector3(200, 0, 50), 3, 50));
 		Set(bull, "speed", 10f);
 		Set(Trigger("SpeedUpTrigger", world.transform).AddComponent<Triggers>(), "triggerID", 0);
-		Set(Trigger("StadiumEnterTrigger", world.transform).AddComponent<Triggers>(), "triggerID", 2);
-		Set(Trigger("StadiumExitTrigger", world.transform).AddComponent<Triggers>(), "triggerID", 3);
 		Gate("Gate1", world.transform, 0, false, true);
 		Gate("Gate2", world.transform, 2, false, false);
 		Gate("Gate3", world.transform, 1, true, true);

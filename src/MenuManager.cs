@@ -78,7 +78,6 @@ public class MenuManager : SingeltonBase<MenuManager>
 			{
 				UserPrefs.currentLevel = UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode - 1] - 1;
 			}
-			Instantiate(Resources.Load("uGUIMenus/Loading"));
 			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.LOADING);
 			StartCoroutine(LoadScene(0));
 		}
@@ -113,7 +112,7 @@ public class MenuManager : SingeltonBase<MenuManager>
 	}
 
 	/// <summary>
-	/// Goes to the loading state (each caller shows the loading screen itself), then loads the level
+	/// Goes to the loading state with one loading screen (the caller's, else its own), then loads the level
 	/// scene after the delay. Callers run it on their own menus, which that state closes, so the wait
 	/// itself runs on this manager.
 	/// </summary>
@@ -125,6 +124,10 @@ public class MenuManager : SingeltonBase<MenuManager>
 			loadingCalled = true;
 			// The level scene's scripts load the progress again, so the level chosen is saved first.
 			UserPrefs.Save();
+			if (FindObjectOfType<TipLoader>() == null)
+			{
+				Instantiate(Resources.Load("uGUIMenus/Loading"));
+			}
 			// The missions of the level about to start, as the level listeners set them for the
 			// next one (free mode, level 18, has none in the table).
 			if (UserPrefs.currentLevel < Constants.totalFoodPerLevel.GetLength(1))

@@ -136,6 +136,13 @@ public static class UserPrefs
 				catData = saved.catData;
 			}
 		}
+		// The outfit controllers show the saved outfit only while these flags are set.
+		if (catData != null && playerID < catData.Count)
+		{
+			Variables.isHatOn = catData[playerID].currHat > -1;
+			Variables.isGlassesOn = catData[playerID].currGlasses > -1;
+			Variables.isShoesOn = catData[playerID].currShoes > -1;
+		}
 	}
 
 	public static void Save()

@@ -71,20 +71,24 @@ public class ChallengeTests
 	}
 
 	[Fact]
-	public void TheDrowningBoyFollowsThePlayerInItsChallengeOnly()
+	public void TheDrowningBoyFollowsThePlayerInItsChallengeOnlyAndTheIslandPays()
 	{
 		Host host = Enter(0);
-		host.Run("touch Player(Clone) 500");
+		host.Run("touch Player(Clone) DrowningBoy");
 		Assert.DoesNotContain("SaveBoyQuestPopup", host.OpenMenus());
 		StartQuest(host, "ChallengeArea5");
 		Assert.True(Variables.isChallenge5On);
-		GameObject boy = host.Find("500"), bull = host.Find("Player(Clone)");
+		GameObject boy = host.Find("DrowningBoy"), bull = host.Find("Player(Clone)");
 		float far = Vector3.Distance(boy.transform.position, bull.transform.position);
-		host.Run("touch 500 Player(Clone)", "wait 2");
+		host.Run("touch Player(Clone) DrowningBoy", "wait 2");
 		Assert.Contains("SaveBoyQuestPopup", host.OpenMenus());
 		Assert.Null(boy.transform.parent);
 		Assert.True(boy.GetComponent<Animator>().GetBool("IsSwim"));
 		Assert.True(Vector3.Distance(boy.transform.position, bull.transform.position) < far);
+		Assert.Equal(0, UserPrefs.totalCoins);
+		host.Run("touch Player(Clone) 500", "wait 3");
+		Assert.Contains("QuestComplete", host.OpenMenus());
+		Assert.False(Variables.isChallenge5On);
 	}
 
 	// Level 0: the joystick callout after the intro, hidden by moving; the attack callout from

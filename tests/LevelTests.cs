@@ -63,7 +63,9 @@ public class LevelTests
 		Assert.Equal(GameManager.GameState.LEVELFAIL, State());
 		Assert.Contains("GA design: GamePlay:LevelFailed4", Engine.Log);
 
-		host.Run("tap btn_Retry", "wait 2");
+		host.Run("tap btn_Retry");
+		Assert.Single(host.Menus(), m => m.StartsWith("Loading(Clone)"));
+		host.Run("wait 2");
 		Assert.Equal(GameManager.GameState.GAMEPLAY, State());
 		Assert.Equal(3, UserPrefs.currentLevel);
 		Assert.DoesNotContain("LevelFail", host.OpenMenus());

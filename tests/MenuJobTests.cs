@@ -66,7 +66,7 @@ public class MenuJobTests
 	}
 
 	// The toggles work after coming back from level selection; the fluffy and normal cats show the
-	// saved glasses when the menu scene opens again.
+	// saved outfit when the menu scene opens again and after a restart.
 	[Fact]
 	public void OutfitTogglesDressTheMenuCatsAndSave()
 	{
@@ -87,8 +87,10 @@ public class MenuJobTests
 		host.Run("tap btn_Play", "tap btn_Career", "tap btn_Play", "wait 10", "tap btn_Pause", "tap btn_Home", "wait 1");
 		Assert.True(host.Find("Mermaid4/Bip01/Bip01 Pelvis/Bip01 Spine/Bip01 Spine1/Bip01 Neck/Bip01 Head/Glasses/Glasses2/Lens0").GetComponent<MeshRenderer>().enabled);
 		Assert.True(host.Find("Mermaid5/Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Spine2/Bip001 Neck/Bip001 Neck1/Bip001 Head/Glasses/Glasses2/Lens1").GetComponent<MeshRenderer>().enabled);
-		host.Start();
+		host.Run("restart");
 		Assert.Equal(0, UserPrefs.catData[1].currHat);
+		Assert.True(host.Find("Mermaid4/Bip01/Bip01 Pelvis/Bip01 Spine/Bip01 Spine1/Bip01 Neck/Bip01 Head/Hats/Hat1").GetComponent<MeshRenderer>().enabled);
+		Assert.True(host.Find("Mermaid5/Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Spine2/Bip001 Neck/Bip001 Neck1/Bip001 Head/Glasses/Glasses2/Lens1").GetComponent<MeshRenderer>().enabled);
 	}
 
 	// Career after free mode plays the furthest unlocked level, not free mode again.

@@ -54,16 +54,19 @@ public class MenuTests
 		Assert.True(UserPrefs.catData[0].catUnlocked);
 	}
 
+	// The buy popup's unlock-all button: unpaid from the start, paid only by the test's own call.
 	[Fact]
-	public void AnUnpaidPurchaseAddsNothingAndOpensNoThankYou()
+	public void UnlockAllTapBuysNothingUnpaidAndUnlocksAllPlayersWhenPaid()
 	{
 		Host host = TestGame.Start();
-		GameManager.Instance.PurchasePackage(Constants.PACKAGE_2);
-		host.Frames(2);
-		Assert.Equal(0, UserPrefs.totalCoins);
-		Assert.False(UserPrefs.isIgnoreAds);
+		host.Run("tap btn_Play", "wait 1", "hit Wolf_2", "tap btn_Back", "tap btn_Play", "tap btn_UnlockAll", "wait 1");
+		Assert.False(UserPrefs.playerUnlockArray[1]);
 		Assert.DoesNotContain("LevelThankyou", host.OpenMenus());
 		Assert.Contains(Engine.Log, l => l.Contains("Store:IAP:Fail"));
+		BillingService.PayNext = true;
+		host.Run("tap btn_UnlockAll", "wait 1");
+		Assert.All(UserPrefs.playerUnlockArray, Assert.True);
+		Assert.Contains("LevelThankyou", host.OpenMenus());
 	}
 
 	[Fact]
@@ -77,9 +80,5 @@ public class MenuTests
 		Assert.Equal(8, UserPrefs.totalGems);
 		Assert.True(UserPrefs.isIgnoreAds);
 		Assert.Contains("LevelThankyou", host.OpenMenus());
-
-		BillingService.PayNext = true;
-		GameManager.Instance.PurchasePackage(Constants.PACKAGE_UNLOCK_ALL_PLAYERS);
-		Assert.All(UserPrefs.playerUnlockArray, Assert.True);
 	}
 }
