@@ -137,7 +137,7 @@ public static class UserPrefs
 			}
 		}
 		// The outfit controllers show the saved outfit only while these flags are set.
-		if (catData != null && playerID < catData.Count)
+		if (catData != null)
 		{
 			Variables.isHatOn = catData[playerID].currHat > -1;
 			Variables.isGlassesOn = catData[playerID].currGlasses > -1;
