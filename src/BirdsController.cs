@@ -26,8 +26,10 @@ public class BirdsController : MonoBehaviour
     {
         // Nothing runs until the player enters the trigger, and after SetDeath nothing runs again.
         if (startCal && !isDead) {
+            // Turns once away from the player it looked at.
             if (!changeRot) {
-                transform.eulerAngles = new Vector3(transform.localRotation.x, transform.localRotation.y + 180, transform.localRotation.z);
+                transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y + 180, transform.eulerAngles.z);
+                changeRot = true;
             }
 
             // Between 5 and 10 units from the player the bird walks 0.05 per frame. Once it has
@@ -114,6 +116,7 @@ public class BirdsController : MonoBehaviour
             startCal = true;
             anim.enabled = true;
             gameObject.transform.LookAt(obj.transform);
+            changeRot = false;
         }
     }
 

@@ -157,13 +157,13 @@ public class BullFighterController : MonoBehaviour
         {
             EvadeLeftAnimation();
             Invoke("EvadeLeftReturnAnimation", 1.0f);
-            bullFighterRB.AddRelativeForce(bullFighter.right * evadeForce, ForceMode.Impulse);
+            bullFighterRB.AddRelativeForce(Vector3.right * evadeForce, ForceMode.Impulse);
         }
         else
         {
             EvadeRightAnimation();
             Invoke("EvadeRightReturnAnimation", 1.0f);
-            bullFighterRB.AddRelativeForce(-bullFighter.right * evadeForce, ForceMode.Impulse);
+            bullFighterRB.AddRelativeForce(-Vector3.right * evadeForce, ForceMode.Impulse);
         }
 
         // Turning the component off halts FixedUpdate for the 1 second dodge so turning and
@@ -277,14 +277,14 @@ public class BullFighterController : MonoBehaviour
         FindCurrentStandingPosition();
         indexToAssign = currentStandingPositionIndex;
 
-        // Picks a random spot other than the current one. With exactly one spot the loop never
-        // ends, since the only index equals the current one.
+        // Picks a random spot other than the current one; with exactly one spot that spot is
+        // taken.
         do
         {
             // The int overload of Random.Range excludes the max, so the result is 0 to Length - 1.
             newIndex = (int)Random.Range(0, standingPosition.Length);
         }
-        while (newIndex.Equals(indexToAssign));
+        while (newIndex.Equals(indexToAssign) && standingPosition.Length > 1);
 
         currentStandingPositionIndex = newIndex;
     }

@@ -59,13 +59,13 @@ public class CameraCollisionController : MonoBehaviour
     }
 
     /// <summary>
-    /// Running coroutines are not stopped here, so an exit within about half a second of an enter
-    /// runs both moves at once.
+    /// A new move stops the one still running, so an exit soon after an enter never runs both.
     /// </summary>
     private void OnTriggerEnter(Collider obj)
     {
         if (obj.CompareTag("Building"))
         {
+            StopAllCoroutines();
             StartCoroutine(OnCollisionCameraSwitch());
         }
     }
@@ -74,6 +74,7 @@ public class CameraCollisionController : MonoBehaviour
     {
         if (obj.CompareTag("Building"))
         {
+            StopAllCoroutines();
             StartCoroutine(OnNoCollisionCameraSwitch());
         }
     }

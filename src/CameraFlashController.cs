@@ -33,6 +33,12 @@ public class CameraFlashController : MonoBehaviour
 		}
 	}
 
+	private void OnDestroy()
+	{
+		Triggers.OnStadiumEnter -= StartCameraFlash;
+		Triggers.OnStadiumExit -= StopCameraFlash;
+	}
+
 	private void StartCameraFlash()
 	{
 		for(int index=0; index<cameraFlashes.Length; index++)

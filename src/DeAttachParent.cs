@@ -16,11 +16,12 @@ public class DeAttachParent : MonoBehaviour
         if (ParentNull)
         {
             timer -= Time.deltaTime;
-            // The flag is cleared as the timer runs out, so a later ParentNull of true counts down
-            // from a negative value and fires on the next frame.
+            // The flag is cleared and the timer reset as it runs out, so a later ParentNull of true
+            // counts down the full delay again.
             if (timer < 0.0f)
             {
                 ParentNull = false;
+                timer = 2.5f;
                 // With no missions left the object is kept.
                 if (Variables.currentMissionCount > 0)
                     Destroy(this.gameObject);

@@ -48,7 +48,7 @@ public class Jet_Ski_Move : MonoBehaviour
         {
             // The ski's AI rig is switched off a second later so it drifts on after the hit.
             Invoke("Stop_Ski", 1); ;
-            if (CharacterChild)
+            if (CharacterChild && CharacterChild.transform.parent != null)
             {
                 // The rider is unparented, its AI is turned on and it is pushed forward so it
                 // leaves the ski on its own.

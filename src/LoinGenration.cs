@@ -36,9 +36,8 @@ public class LoinGenration : MonoBehaviour
         // UserPrefs.currentLevel indexes the children directly, so a level past the last child
         // throws.
         Player.position = new Vector3(LoinPositionPerLevel[UserPrefs.currentLevel].position.x, LoinPositionPerLevel[UserPrefs.currentLevel].position.y, LoinPositionPerLevel[UserPrefs.currentLevel].position.z);
-        // Only the yaw comes from the spawn point; the x and z passed in are quaternion
-        // components, not angles.
-        Player.rotation = Quaternion.Euler(Player.rotation.x, LoinPositionPerLevel[UserPrefs.currentLevel].eulerAngles.y, Player.rotation.z);
+        // Only the yaw comes from the spawn point; the player keeps its own pitch and roll.
+        Player.rotation = Quaternion.Euler(Player.eulerAngles.x, LoinPositionPerLevel[UserPrefs.currentLevel].eulerAngles.y, Player.eulerAngles.z);
     }
 
 }

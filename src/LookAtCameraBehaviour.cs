@@ -5,10 +5,10 @@ public class LookAtCameraBehaviour : MonoBehaviour
 
 	void Update () 
 	{
-		if(Camera.current == null)
+		if(Camera.main == null)
 			return;
 
 		// Uses its own y, so the object only turns around the vertical axis.
-		transform.LookAt(new Vector3(Camera.current.transform.position.x, transform.position.y, Camera.current.transform.position.z));
+		transform.LookAt(new Vector3(Camera.main.transform.position.x, transform.position.y, Camera.main.transform.position.z));
 	}
 }

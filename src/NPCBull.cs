@@ -38,8 +38,7 @@ public class NPCBull : MonoBehaviour
         speedFloat = Animator.StringToHash("Speed");
         runAttackTrigger = Animator.StringToHash("RunAttack");
 
-		// Subscribes to static events and never unsubscribes, so a destroyed bull stays on the
-		// list and would still be called.
+		// Subscribes to static events until it is destroyed.
 		Triggers.OnSpeedUp += SpeedUp;
 		CinematicStarter.OnEndOfStartCinematic += TurnOnUpdateFunction;
 
@@ -59,6 +58,12 @@ public class NPCBull : MonoBehaviour
         // Counted in Start, after every Awake has run.
         Variables.totalNPCBulls += 1;
     }
+
+	void OnDestroy()
+	{
+		Triggers.OnSpeedUp -= SpeedUp;
+		CinematicStarter.OnEndOfStartCinematic -= TurnOnUpdateFunction;
+	}
 
 	void TurnOnUpdateFunction()
 	{

@@ -211,11 +211,11 @@ public class NPCCivilians : MonoBehaviour {
     }
 
     /// <summary>
-    /// The closest distance is kept in a field and never reset, so a second call only picks a point
-    /// closer than any found before; otherwise it returns the previous target, which starts at 0.
+    /// Measured from where the bystander stands now; the first point is the default.
     /// </summary>
     int ShortestDestination()
     {
+        originalDistance = Vector3.Distance(NPCTransform.position, destinationPointArray[0].position);
         for (int i = 0; i < destinationPoints.childCount; i++)
         {
             newDistance = Vector3.Distance(NPCTransform.position, destinationPointArray[i].position);
@@ -279,12 +279,14 @@ public class NPCCivilians : MonoBehaviour {
         }
 
         DeathAnimation();
+        // A jump's pending reset must not bring the body back to walking.
+        CancelInvoke();
 
         NPCRigidBody.GetComponent<BoxCollider>().size = new Vector3(0.1741f, 0.2296f, 0.973f);
         // Only this second size stays; the one set just before is replaced at once.
         NPCRigidBody.GetComponent<BoxCollider>().size = new Vector3(0.0002f, 0.1315f, 0.028f);
         constt.force = Vector3.up * -10;
-        // The object is removed 5 seconds later, which also ends any Invoke still pending.
+        // The object is removed 5 seconds later.
         Destroy(this.gameObject, 5.0f);
 
         if (LevelManager.levelType.Equals(LevelManager.LevelType.KILL_BASED) || LevelManager.levelType.Equals(LevelManager.LevelType.MIXED))
@@ -409,7 +411,8 @@ public class NPCCivilians : MonoBehaviour {
     void setValues()
     {
         isFence = false;
-        isNavigate = false;
+        // A bystander that was fleeing runs on to its safe point.
+        isNavigate = oneTimeEnterNavigate > 0;
         oneTimeFence = 0;
         LocomotionAnimation();
     }

@@ -346,7 +346,7 @@ public class NPCCiviliansOriginal : MonoBehaviour
 
 
 
-		if (isNavigate == true && isIdle == false)
+		if (isNavigate == true && isIdle == false && isDeath == false)
 		{
 			navigateThroughDestinationPoint(shortestIndex);
 		}
@@ -422,6 +422,7 @@ public class NPCCiviliansOriginal : MonoBehaviour
 	
 	int ShortestDestination()
 	{
+		originalDistance = Vector3.Distance(NPCTransform.position, destinationPointArray[0].position);
 		for (int i = 0; i < destinationPoints.childCount; i++)
 		{
 			newDistance = Vector3.Distance(NPCTransform.position, destinationPointArray[i].position);
@@ -510,6 +511,8 @@ public class NPCCiviliansOriginal : MonoBehaviour
 		
 		
 		isDeath = true;
+		// A jump's pending reset must not bring the body back to walking.
+		CancelInvoke();
 		
 		NPCRigidBody.constraints = RigidbodyConstraints.None;
 		constt.force = new Vector3(0f,-20f,0f);
@@ -655,7 +658,8 @@ public class NPCCiviliansOriginal : MonoBehaviour
 	void setValues()
 	{
 		isFence = false;
-		isNavigate = false;
+		// A civilian that was fleeing runs on to its safe point.
+		isNavigate = oneTimeEnterNavigate > 0;
 		oneTimeFence = 0;
 		
 		LocomotionAnimation();

@@ -147,10 +147,8 @@ public class NPCDetectorCougarEdition : MonoBehaviour
 
 
 			bloodEffectObject = Instantiate (bloodEffect) as GameObject;
-			// The blood effect follows the primary slot, which may differ from the collider just
-			// grabbed.
-			bloodEffectObject.transform.position = col.gameObject.transform.position;
-			bloodEffectObject.transform.parent = col.gameObject.transform;
+			bloodEffectObject.transform.position = collide.gameObject.transform.position;
+			bloodEffectObject.transform.parent = collide.gameObject.transform;
 
 			// Hold offsets are tuned per player model; an ID outside 0 to 2 keeps the prey at the
 			// jaw origin.

@@ -100,9 +100,9 @@ public class NPCEnemy : NPC
 	/// </summary>
 	public void verticalNavigation()
     {
-        // Here chaseMoveSpeed acts as the amplitude and casualMoveSpeed as the frequency of the
+        // Here chaseMoveSpeed acts as the peak speed and casualMoveSpeed as the frequency of the
         // vertical sway.
-        NPCTransform.Translate(0.0f, chaseMoveSpeed * Mathf.Sin(Time.time * casualMoveSpeed), 0.0f);
+        NPCTransform.Translate(0.0f, chaseMoveSpeed * Mathf.Sin(Time.time * casualMoveSpeed) * Time.deltaTime, 0.0f);
     }
 
 	/// <summary>

@@ -57,12 +57,7 @@ public class PerformanceOptimization : MonoBehaviour
 		if (col.transform.CompareTag ("EnableDisable") && enabled)
 		{
 
-			if (col.gameObject.CompareTag ("Enemy"))
-			{
-				// Only an Enemy-tagged collider makes the body non-kinematic here, yet any
-				// EnableDisable exit sets it kinematic again.
-				body.isKinematic = false;
-			}
+			body.isKinematic = false;
 
 			if (anim)
 			{

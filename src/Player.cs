@@ -110,7 +110,7 @@ public class Player : MonoBehaviour
 		// keeps its last value.
 		if(y > 0)  // Up
 		{
-			if(y > 0.01f && y < 0.4f )
+			if(y < 0.4f )
 			{
 				SingeltonBase<SoundManager>.Instance.stopRunSound();
 				SingeltonBase<SoundManager>.Instance.BackgroundSoundSource.volume =0.71f;

@@ -32,8 +32,8 @@ public class PlayerController : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // If no object has the Joystick tag, joystick stays null and FixedUpdate returns at the
-        // joystick check.
+        // If no object has the Joystick tag, joystick stays null: the tutorial checks skip it and
+        // FixedUpdate returns at the joystick check.
         if (GameObject.FindWithTag("Joystick") != false)
             joystick = GameObject.FindWithTag("Joystick").GetComponent<EasyMobileJoystick>();
     }
@@ -43,7 +43,7 @@ public class PlayerController : MonoBehaviour
 		
 		// Tutorial on level 0 only. Clearing the flag on the first push past 0.15 forward or back
 		// means the callout is hidden once.
-		if(UserPrefs.currentLevel.Equals(0) && TutorialController.joystickCalloutStatus)
+		if(UserPrefs.currentLevel.Equals(0) && TutorialController.joystickCalloutStatus && joystick)
 		{
 			if(Application.platform.Equals(RuntimePlatform.Android) || Application.platform.Equals(RuntimePlatform.IPhonePlayer))
 			{
@@ -65,7 +65,7 @@ public class PlayerController : MonoBehaviour
 		
 		// The attack callout hides 2 s later. Invoke looks the method up by name, so renaming
 		// HideCallout stops this without a compile error.
-		if(UserPrefs.currentLevel.Equals(0) && TutorialController.attackCalloutStatus)
+		if(UserPrefs.currentLevel.Equals(0) && TutorialController.attackCalloutStatus && joystick)
 		{
 			if(Application.platform.Equals(RuntimePlatform.Android) || Application.platform.Equals(RuntimePlatform.IPhonePlayer))
 			{

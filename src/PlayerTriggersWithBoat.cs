@@ -24,7 +24,7 @@ public class PlayerTriggersWithBoat : MonoBehaviour {
 			
 			// The self-destroy above takes effect at frame end, so this spawn still runs; the
 			// debris lasts 2 seconds.
-			GameObject Go=(GameObject)Instantiate(Resources.Load("Props/wood_animation_for_boat_ 1"),collide.transform.position,Quaternion.identity);
+			GameObject Go=(GameObject)Instantiate(Resources.Load("Props/wood_animation_for_boat_ 1"),transform.position,Quaternion.identity);
 			Destroy(Go,2);
 			
 			

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Turns off the renderer and parent animator while no camera sees this object, and turns them back
-/// on when it is seen.
+/// Turns off the parent animator while no camera sees this object, and turns it back on when it is
+/// seen; the renderer stays on, as a disabled one gets no visibility callbacks.
 /// </summary>
 public class RendrerPerformanceOptimization : MonoBehaviour {
 
@@ -26,10 +26,6 @@ public class RendrerPerformanceOptimization : MonoBehaviour {
             anim = GetComponentInParent<Animator>();
         }
 	}
-     /// <summary>
-     /// Unity still sends visibility callbacks for a disabled renderer, so it can be re-enabled
-     /// here.
-     /// </summary>
      void OnBecameVisible()
     {
             if (meshRendrer)
@@ -47,14 +43,6 @@ public class RendrerPerformanceOptimization : MonoBehaviour {
     }
     void OnBecameInvisible()
     {
-        if (meshRendrer)
-            {
-                meshRendrer.enabled = false;
-            }
-            else if (skinMeshRendrer)
-            {
-                skinMeshRendrer.enabled = false;
-            }
                 if (anim)
                 {
                     // The animator is in a parent, so any one off-screen child part stops

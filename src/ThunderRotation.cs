@@ -54,9 +54,7 @@ public class ThunderRotation : MonoBehaviour
         }
         else
         {
-            // CancelInvoke with no arguments also stops the repeating changeRotation, so the pose
-            // stops refreshing too.
-            CancelInvoke();
+            CancelInvoke("playThunderSound");
             isInvoking = false;
         }
     }

@@ -34,11 +34,12 @@ public class UnderWater : MonoBehaviour {
 			if(!bubbles.isPlaying) {
 				bubbles.Play();
 			}
-			RenderSettings.fog = defaultFog;
-			RenderSettings.fogColor = defaultFogColor;
+			// Under water: fog in the water's colour, and the camera's background in place of the sky.
+			RenderSettings.fog = true;
+			RenderSettings.fogColor = Camera.main.backgroundColor;
 			RenderSettings.fogDensity = defaultFogDensity;
 
-			RenderSettings.skybox = defaultSkybox;
+			RenderSettings.skybox = noSkybox;
 		}
 		else if(!bubbles.isStopped) {
 			bubbles.Stop();

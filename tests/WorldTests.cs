@@ -55,6 +55,9 @@ public class WorldTests
 		host.Find("Player(Clone)").transform.position = new Vector3(0, -30, 0);
 		host.Run("wait 3");
 		Assert.True(bubbles.isPlaying);
+		Assert.True(RenderSettings.fog);
+		Assert.Equal(camera.GetComponent<Camera>().backgroundColor, RenderSettings.fogColor);
+		Assert.Null(RenderSettings.skybox);
 		NoFaults();
 	}
 
@@ -90,6 +93,7 @@ public class WorldTests
 		Assert.False(host.Find("Deer").GetComponentInChildren<AIRig>().enabled);
 		host.Run("touch Deer EnableDisableZone");
 		Assert.True(host.Find("Deer").GetComponent<IdleToRunAnimal>().enabled);
+		Assert.False(host.Find("Deer").GetComponent<Rigidbody>().isKinematic);
 
 		Assert.StartsWith("AnimalRunningPoint", Target(host, "Deer", "Target").name);
 		host.Run("touch Swimmer Water");
@@ -133,7 +137,10 @@ public class WorldTests
 		host.Run("touch Gate3 NPCBull1", "wait 1");
 		Assert.Equal(0f, host.Find("Gate3/Door1").transform.localEulerAngles.y, 2);
 
-		host.Run("touch Bird1 Player(Clone)");
+		host.Run("touch Bird1 Player(Clone)", "wait 0.5");
+		// Startled, the bird turns away from the bull.
+		Transform bird = host.Find("Bird1").transform;
+		Assert.True(Vector3.Dot(bird.forward, (bird.position - host.Find("Player(Clone)").transform.position).normalized) > 0.99f);
 		host.Find("Bird1").transform.position = host.Find("Player(Clone)").transform.position + new Vector3(0, 0, 3);
 		host.Run("wait 1");
 		Assert.True(host.Find("Bird1").GetComponent<Animator>().GetBool("IsFly"));

@@ -60,6 +60,7 @@ namespace UnityEngine
 		public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
+		public void StopAllCoroutines() { Engine.StopCoroutines(this, c => true); }
 	}
 
 	public class StateMachineBehaviour : ScriptableObject
