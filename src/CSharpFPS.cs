@@ -17,9 +17,9 @@ public class CSharpFPS : MonoBehaviour {
 		
 		if( !fps  ) {
 			print ("FramesPerSecond needs a GUIText component!");
+			enabled = false;
 			return;
 		}
-		// Skipped when the Text is missing, yet Update still runs and will throw on fps.text.
 		Application.targetFrameRate = 60;
 		timeleft = updateInterval  ;
 	}

@@ -207,12 +207,12 @@ public class ChallengeManager : SingletonForScripts<ChallengeManager>
 						else if (Variables.currentChallengeArea == 10) {
 								if (!UserPrefs.randomizeLocationChallenge[Variables.currentChallengeArea]) {
 										UserPrefs.currentChallenge11++;
-										if (UserPrefs.currentChallenge10 >= challengeList [Variables.currentChallengeArea].Count) {
+										if (UserPrefs.currentChallenge11 >= challengeList [Variables.currentChallengeArea].Count) {
 												UserPrefs.randomizeLocationChallenge[Variables.currentChallengeArea] = true;
-												randomizeChallenge (9);
+												randomizeChallenge (10);
 										}
 								} else {
-										randomizeChallenge (9);
+										randomizeChallenge (10);
 								}
 					
 						}
@@ -254,13 +254,13 @@ public class ChallengeManager : SingletonForScripts<ChallengeManager>
 						UserPrefs.currentChallenge7 = Random.Range (0, 3);
 		}
 		else if (Variables.currentChallengeArea == 7) {
-						UserPrefs.currentChallenge7 = Random.Range (0, 3);
+						UserPrefs.currentChallenge8 = Random.Range (0, 3);
 		}
 		else if (Variables.currentChallengeArea == 8) {
-						UserPrefs.currentChallenge8 = Random.Range (0, 2);
+						UserPrefs.currentChallenge9 = Random.Range (0, 2);
 		}
 		else if (Variables.currentChallengeArea == 9) {
-						UserPrefs.currentChallenge9 = Random.Range (0, 3);
+						UserPrefs.currentChallenge10 = Random.Range (0, 3);
 		}
 	}
 }

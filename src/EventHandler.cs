@@ -159,8 +159,8 @@ public class EventHandler : MonoBehaviour
 
     void LateUpdate()
     {
-        // The space key counts as a successful QTE even when no prompt is showing.
-        if (Input.GetKeyDown(KeyCode.Space))
+        // The space key counts as a successful QTE while the prompt is showing.
+        if (Input.GetKeyDown(KeyCode.Space) && Variables.isQTEEnabled)
         {
             QTESuccessful();
         }

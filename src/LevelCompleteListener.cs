@@ -20,8 +20,8 @@ public class LevelCompleteListener : MonoBehaviour
 		// Unlocks only when the finished level was the highest unlocked one, so replays don't
 		// advance progress. Example: unlocked 5 and currentLevel 4 gives 6. Level 17 is the last
 		// index and never unlocks past it.
-		if (UserPrefs.unlockLevelsArrays [0] == UserPrefs.currentLevel + 1 && UserPrefs.currentLevel < 17) {
-			UserPrefs.unlockLevelsArrays[0] =  UserPrefs.unlockLevelsArrays[0] + 1;
+		if (UserPrefs.unlockLevelsArrays [UserPrefs.currentEpisode-1] == UserPrefs.currentLevel + 1 && UserPrefs.currentLevel < 17) {
+			UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1] =  UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1] + 1;
 		}
 		UserPrefs.Save ();
 

@@ -28,6 +28,7 @@ public class MissionObjectiveController : MonoBehaviour
 
 	void Update(){
 		if(startFade){
+			startFade = false;
 			StartCoroutine(FadeTo(0.0f,6.0f));
 		}
 	}
@@ -39,14 +40,12 @@ public class MissionObjectiveController : MonoBehaviour
 	private IEnumerator FadeTo(float aValue, float aTime)
 	{
 		float t = 0f;
+		float alpha = canvasGroup.alpha;
 		while (t < 1f)
 		{
-			float alpha = canvasGroup.alpha;
-			
 			// t rises from 0 to 1 over aTime seconds, e.g. at 60 fps with aTime 6 about 0.0028 per
 			// frame.
-			alpha = Mathf.Lerp(alpha, aValue,t);
-			canvasGroup.alpha = alpha;
+			canvasGroup.alpha = Mathf.Lerp(alpha, aValue,t);
 			yield return null;
 			t += Time.deltaTime / aTime;
 		}

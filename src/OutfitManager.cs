@@ -194,8 +194,7 @@ public class OutfitManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// For glasses other than entry 0 the renderers sit on children, so turning off the parent
-	/// renderer here leaves them visible.
+	/// For glasses other than entry 0 the renderers sit on children, as in resetGlasses.
 	/// </summary>
 	public void hideOutfitNormal()
 	{
@@ -205,7 +204,15 @@ public class OutfitManager : MonoBehaviour
 		}
 		if (currentGlasses != null)
 		{
-			currentGlasses.GetComponent<MeshRenderer>().enabled = false;
+			if (currentGlasses.name != glassesArray[0])
+			{
+				for (int k = 0; k < currentGlasses.childCount; k++)
+				{
+					currentGlasses.GetChild(k).GetComponent<MeshRenderer>().enabled = false;
+				}
+			} else {
+				currentGlasses.GetComponent<MeshRenderer>().enabled = false;
+			}
 		}
 	}
 

@@ -174,7 +174,7 @@ public class Radar : MonoBehaviour
             GameObject main = GameObject.FindGameObjectWithTag("Player");
             // RotateAroundPivot changes the GUI matrix for everything drawn after it in this call,
             // which is why the heading texture is drawn last.
-            GUIUtility.RotateAroundPivot(PlayerCamera.transform.eulerAngles.y - main.transform.rotation.y - 180, new Vector2(_radarCenter.x, _radarCenter.y));
+            GUIUtility.RotateAroundPivot(PlayerCamera.transform.eulerAngles.y - main.transform.eulerAngles.y - 180, new Vector2(_radarCenter.x, _radarCenter.y));
             GUI.DrawTexture(textureSpace, radarCentreTexture);
         }
     }

@@ -22,14 +22,15 @@ public class TempGamePlayButtonScipt : MonoBehaviour
     {
         anim.SetBool("JumpAttack", true);
         NPCDetectByCougar.KillIt = true;
-        // Pressing again within the second schedules another reset, so the earlier one may clear
-        // KillIt early.
+        // Pressing again within the second replaces the pending reset, so KillIt lasts a full second.
+        CancelInvoke("DisableKillIt");
         Invoke("DisableKillIt", 1f);
     }
     public void NormalAttack()
     {
         anim.SetBool("NormalAttack", true);
         NPCDetectByCougar.KillIt = true;
+        CancelInvoke("DisableKillIt");
         Invoke("DisableKillIt", 1f);
     }
     void DisableKillIt()

@@ -84,8 +84,9 @@ public class Triggers : MonoBehaviour
 		}
 		else if(obj.CompareTag ("Player") && triggerID.Equals (attackTutorial))
 		{
-			// The callout shows only on level 0 and needs an object tagged "Tutorial".
-			if(UserPrefs.currentLevel.Equals(0))
+			// The callout shows only on level 0 and needs an object tagged "Tutorial"; a subscribed
+			// listener shows it itself.
+			if(UserPrefs.currentLevel.Equals(0) && OnAttackTutorial == null)
 			{
 				GameObject.FindWithTag ("Tutorial").GetComponent<TutorialController>().ShowCallout();
 			}

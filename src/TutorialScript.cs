@@ -11,8 +11,7 @@ public class TutorialScript : MonoBehaviour
     string[] levels = { "JoyStick", "Attack", "Jump", "Pause" };
     int prevTutLevel;
     /// <summary>
-    /// This field initializer runs before Start calls UserPrefs.Load, so it holds whatever
-    /// tutorialLevel was in memory at construction.
+    /// Read again in Start, once UserPrefs.Load has brought the saved step.
     /// </summary>
     int currTutLevel = UserPrefs.tutorialLevel;
 
@@ -36,6 +35,7 @@ public class TutorialScript : MonoBehaviour
     void Start()
     {
         UserPrefs.Load();
+        currTutLevel = UserPrefs.tutorialLevel;
 
         if (!UserPrefs.tutorialDone)
         {
@@ -60,6 +60,8 @@ public class TutorialScript : MonoBehaviour
         {
             GameObject tut = gameObject.transform.parent.FindChild(levels[0]).gameObject;
             tut.GetComponent<CanvasGroup>().alpha = 0;
+            gameObject.GetComponent<CanvasGroup>().alpha = 0;
+            gameObject.GetComponent<CanvasGroup>().blocksRaycasts = false;
         }
         
         

@@ -20,6 +20,10 @@ public class fadeOutText : MonoBehaviour
 	
 	void Update () 
 	{
+		if (fadeOut && color.a > minAlpha)
+		{
+			FadeOut();
+		}
 		gameObject.GetComponent<Renderer>().material.color = color;
 	}
 	

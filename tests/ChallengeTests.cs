@@ -116,6 +116,11 @@ public class ChallengeTests
 		host.Run("hit Player(Clone)", "hit Player(Clone)", "hit Player(Clone)", "restart");
 		Assert.Equal(4, UserPrefs.tutorialLevel);
 		Assert.True(UserPrefs.tutorialDone);
+		// Done, the steps overlay stays hidden and lets taps through.
+		host.Run("tap btn_Play", "tap btn_Play", "tap btn_Career", "tap btn_Play", "wait 10");
+		CanvasGroup steps = host.Find("TutorialSteps").GetComponent<CanvasGroup>();
+		Assert.Equal(0f, steps.alpha);
+		Assert.False(steps.blocksRaycasts);
 	}
 
 	[Fact]

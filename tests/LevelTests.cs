@@ -21,6 +21,8 @@ public class LevelTests
 		Assert.Equal(host.Find("SpawnPosition0").transform.position, bull.transform.position);
 		Assert.Equal(host.Find("BarrelSpot").transform.position, host.Find("EnvironmentObjects/Barrel(Clone)").transform.position);
 		Assert.Contains("lbl_Mission=\"Kill 1 human, standing in front of you.\"", host.OpenMenus());
+		// The missions-left banner fades over six seconds, five after it shows.
+		Assert.InRange(host.Find("MissionObjective").GetComponent<CanvasGroup>().alpha, 0.4f, 0.9f);
 		Assert.True(Variables.isPaused);
 		Assert.False(bull.GetComponent<PlayerController>().enabled);
 
@@ -85,6 +87,9 @@ public class LevelTests
 		Assert.Contains("LevelExit", host.OpenMenus());
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(Variables.isPaused);
+		// With no prompt showing, space is no QTE and leaves the game paused.
+		host.Run("key space");
+		Assert.Equal(0f, Time.timeScale);
 
 		host.Run("tap btn_Resume");
 		Assert.Equal(1f, Time.timeScale);
@@ -97,13 +102,19 @@ public class LevelTests
 		Assert.Equal(1f, Time.timeScale);
 	}
 
-	// Level 2 (kill-based, target 2 civilians, 2 escapes allowed): one kill (the bystander, who falls
-	// as a ragdoll) is short of the target, and the second escape fails the level. On level 1 the
-	// walkers' walks end in escapes.
+	// Level 2 (kill-based, target 2 civilians, 2 escapes allowed): a walker fleeing to safety runs on
+	// after jumping the fence; one kill (the bystander, who falls as a ragdoll) is short of the target,
+	// and the second escape fails the level. On level 1 the walkers' walks end in escapes.
 	[Fact]
 	public void KillsShortOfTheTargetPlayOnAndTheAllowedEscapesFail()
 	{
-		Host host = Enter(2, 3);
+		Host host = Enter(2, 3, 2);
+		Transform walker = host.Find("ArenaCivilian1").transform;
+		host.Run("touch ArenaCivilian1 Fence");
+		Vector3 jumped = walker.position;
+		host.Run("wait 2");
+		Assert.True(Vector3.Distance(jumped, walker.position) > 10);
+		host.Run("wait 6");
 		host.Run("touch Player(Clone) Bystander", "event Bystander CiviliansDeath");
 		Assert.Equal(1, LevelManager.killCount.civilianKillCount);
 		Assert.False(host.Find("Bystander").GetComponent<Animator>().enabled);
@@ -154,12 +165,16 @@ public class LevelTests
 		GameObject bull = GameObject.FindWithTag("Player");
 		Animator evader = host.Find("BullFighter2").GetComponent<Animator>();
 		float z = bull.transform.position.z;
+		Vector3 stood = evader.transform.position;
 		host.Run("touch Player(Clone) BullFighter2");
 		Assert.True(Variables.isQTEEnabled);
 		Assert.True(Time.timeScale < 1f);
 		host.Run("wait 1");
 		Assert.False(Variables.isQTEEnabled);
 		Assert.True(evader.IsTriggerSet("EvadeLeft") || evader.IsTriggerSet("EvadeRight"));
+		// He dodges to his own right for EvadeLeft, to his left for EvadeRight.
+		float side = Vector3.Dot(evader.transform.position - stood, evader.transform.right);
+		Assert.True(evader.IsTriggerSet("EvadeLeft") ? side > 1 : side < -1);
 		Assert.True(bull.transform.position.z > z + 5);
 		host.Run("wait 2");
 		Assert.False(BullFighterController.nearPlayer);
@@ -177,7 +192,10 @@ public class LevelTests
 		Assert.Contains("txt_BullFightersKilled=\"1\"", host.OpenMenus());
 		foreach (int i in new[] { 1, 3, 4 }) host.Run("touch Player(Clone) BullFighter" + i, "tap btn_QTE", "event Player(Clone) KillCivilianEvent", "wait 1");
 		for (int i = 1; i <= 8; i++) host.Run("touch Player(Clone) ArenaCivilian" + i);
+		// A civilian killed while fleeing no longer turns toward safety.
+		Vector3 fallen = host.Find("ArenaCivilian1").transform.eulerAngles;
 		host.Run("wait 7");
+		Assert.Equal(fallen, host.Find("ArenaCivilian1").transform.eulerAngles);
 		Assert.Equal(GameManager.GameState.LEVELCOMPLETE, State());
 		Assert.False(host.Find("btn_Next").GetComponent<UnityEngine.UI.Button>().interactable);
 	}

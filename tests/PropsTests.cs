@@ -105,9 +105,14 @@ public class PropsTests
 		Assert.Equal(player.position.z + 3f, host.Find("Rain").transform.position.z, 3);
 		Transform sign = host.Find("Signboard").transform;
 		Assert.True(Vector3.Dot(sign.forward, (Camera.main.transform.position - sign.position).normalized) > 0.99f);
+		Transform tree = host.Find("TreeBillboard").transform;
+		Vector3 toCamera = Camera.main.transform.position - tree.position;
+		toCamera.y = 0;
+		Assert.True(Vector3.Dot(tree.forward, toCamera.normalized) > 0.99f);
 
 		host.Run("wait 4");
 		Assert.Null(host.Find("Smoke"));
+		Assert.True(host.Find("FadeText").GetComponent<MeshRenderer>().material.color.a < 0.5f);
 		Assert.Equal(host.Find("LightningPos").transform.position, host.Find("Thunder").transform.position);
 		Assert.Equal(Vector3.zero, host.Find("SlidePanel").transform.position);
 		Assert.Equal(Vector3.zero, host.Find("AnimalDescriptionPanel").transform.position);
