@@ -109,9 +109,6 @@ public class NPCCivilians : MonoBehaviour {
                 {
                     destinationPointArray[i] = destinationPoints.GetChild(i);
                 }
-
-                // initialize variable for destination point calculation
-                originalDistance = Vector3.Distance(NPCTransform.position, destinationPointArray[0].position);
             }
     }
 

@@ -152,8 +152,6 @@ public class NPCCiviliansOriginal : MonoBehaviour
 			{
 				destinationPointArray[i] = destinationPoints.GetChild(i);
 			}
-
-			originalDistance = Vector3.Distance(NPCTransform.position, destinationPointArray[0].position);
 		}
 
 
