@@ -11,9 +11,9 @@ public class TutorialScript : MonoBehaviour
     string[] levels = { "JoyStick", "Attack", "Jump", "Pause" };
     int prevTutLevel;
     /// <summary>
-    /// Read again in Start, once UserPrefs.Load has brought the saved step.
+    /// Read in Start, once UserPrefs.Load has brought the saved step.
     /// </summary>
-    int currTutLevel = UserPrefs.tutorialLevel;
+    int currTutLevel;
 
     int blinkMax = 5;
     int currBlink = 0;
