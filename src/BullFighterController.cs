@@ -76,8 +76,6 @@ public class BullFighterController : MonoBehaviour
 
         shouldChangePosition = false;
         isDead = false;
-
-        Camera[] cameras = GameObject.FindObjectsOfType<Camera>() as Camera[];
     }
 
     void Start()
@@ -194,7 +192,7 @@ public class BullFighterController : MonoBehaviour
         // Stops the bull's collider from pushing the body while it is thrown.
         Physics.IgnoreCollision(GetComponent<BoxCollider>(), player.GetComponent<BoxCollider>());
 
-        SingeltonBase<SoundManager>.Instance.playNPCSound(2);
+        SingeltonBase<SoundManager>.Instance.playNPCSound(SoundManager.NPCTYPE.BULLFIGHTER);
 
         Vector3 direction = player.position - bullFighter.position;
         float angle = Vector3.Angle(direction, bullFighter.forward);
@@ -271,20 +269,18 @@ public class BullFighterController : MonoBehaviour
             return;
         }
 
-        int indexToAssign = 0;
         int newIndex = 0;
 
         FindCurrentStandingPosition();
-        indexToAssign = currentStandingPositionIndex;
 
         // Picks a random spot other than the current one; with exactly one spot that spot is
         // taken.
         do
         {
             // The int overload of Random.Range excludes the max, so the result is 0 to Length - 1.
-            newIndex = (int)Random.Range(0, standingPosition.Length);
+            newIndex = Random.Range(0, standingPosition.Length);
         }
-        while (newIndex.Equals(indexToAssign) && standingPosition.Length > 1);
+        while (newIndex.Equals(currentStandingPositionIndex) && standingPosition.Length > 1);
 
         currentStandingPositionIndex = newIndex;
     }

@@ -20,7 +20,6 @@ public class CameraCollisionController : MonoBehaviour
 
     IEnumerator OnCollisionCameraSwitch()
     {
-        Vector3 tempPos = Vector3.zero;
         int cameraSwitchSpeed = 200;
         float lerpPercentage = 0;
         float lerpRatio = 0;
@@ -31,8 +30,7 @@ public class CameraCollisionController : MonoBehaviour
             // above 1, so the last step lands exactly on closeUpPos.
             lerpPercentage += Time.deltaTime * cameraSwitchSpeed;
             lerpRatio = lerpPercentage / 100;
-            tempPos = Vector3.Lerp(cameraOriginalPosition, closeUpPos, lerpRatio);
-            cameraBodyTransform.localPosition = tempPos;
+            cameraBodyTransform.localPosition = Vector3.Lerp(cameraOriginalPosition, closeUpPos, lerpRatio);
 
             yield return new WaitForFixedUpdate();
         }
@@ -40,7 +38,6 @@ public class CameraCollisionController : MonoBehaviour
 
     IEnumerator OnNoCollisionCameraSwitch()
     {
-        Vector3 tempPos = Vector3.zero;
         int cameraSwitchSpeed = 200;
         float lerpPercentage = 100;
         float lerpRatio = 0;
@@ -51,8 +48,7 @@ public class CameraCollisionController : MonoBehaviour
             // position.
             lerpPercentage -= Time.deltaTime * cameraSwitchSpeed;
             lerpRatio = lerpPercentage / 100;
-            tempPos = Vector3.Lerp(cameraOriginalPosition, closeUpPos, lerpRatio);
-            cameraBodyTransform.localPosition = tempPos;
+            cameraBodyTransform.localPosition = Vector3.Lerp(cameraOriginalPosition, closeUpPos, lerpRatio);
 
             yield return new WaitForFixedUpdate();
         }

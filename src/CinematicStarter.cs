@@ -117,7 +117,7 @@ public class CinematicStarter : MonoBehaviour
 		// Guards against spawning the mission panel twice if this cinematic runs again.
 		if(oneTimeDescription == 0)
 		{
-			GameObject missionDescriptionPanel = Instantiate(Resources.Load("uGUIMenus/MissionTypeWriter")) as GameObject;
+			Instantiate(Resources.Load("uGUIMenus/MissionTypeWriter"));
 			oneTimeDescription ++;
 		}
 	}
@@ -137,8 +137,6 @@ public class CinematicStarter : MonoBehaviour
 			// Start-cinematic listeners are one-shot: they are dropped after firing, so
 			// subscribers must re-register for a new level.
 			OnEndOfStartCinematic = null;
-
-			int nextLevel = UserPrefs.currentLevel + 1;
 		}
 	}
 

@@ -58,10 +58,10 @@ public class GateController : MonoBehaviour
 
 	private IEnumerator GateClose()
 	{
-		Vector3 door1CloseRotation = new Vector3(0f, 90f, 0f);
-		Vector3 door2CloseRotation = new Vector3(0f, -90f, 0f);
-		Vector3 door1OpenRotation = Vector3.zero;
-		Vector3 door2OpenRotation = Vector3.zero;
+		Vector3 door1OpenRotation = new Vector3(0f, 90f, 0f);
+		Vector3 door2OpenRotation = new Vector3(0f, -90f, 0f);
+		Vector3 door1CloseRotation = Vector3.zero;
+		Vector3 door2CloseRotation = Vector3.zero;
 		float lerpRatio = 0f;
 
 		while (lerpRatio < 1f) 
@@ -69,46 +69,46 @@ public class GateController : MonoBehaviour
 			// deltaTime * 2 makes the swing last about 0.5 s of game time; the final step may pass
 			// 1, and Lerp clamps it.
 			lerpRatio += (Time.deltaTime*2f);
-			door1.localEulerAngles = Vector3.Lerp(door1CloseRotation,door1OpenRotation, lerpRatio);
-			door2.localEulerAngles = Vector3.Lerp(door2CloseRotation,door2OpenRotation, lerpRatio);
+			door1.localEulerAngles = Vector3.Lerp(door1OpenRotation,door1CloseRotation, lerpRatio);
+			door2.localEulerAngles = Vector3.Lerp(door2OpenRotation,door2CloseRotation, lerpRatio);
 			yield return new WaitForFixedUpdate();
 		}
 	}
 
 	private IEnumerator GateOpen()
 	{
-		Vector3 door1CloseRotation = new Vector3(0f, 90f, 0f);
-		Vector3 door2CloseRotation = new Vector3(0f, -90f, 0f);
-		Vector3 door1OpenRotation = Vector3.zero;
-		Vector3 door2OpenRotation = Vector3.zero;
+		Vector3 door1OpenRotation = new Vector3(0f, 90f, 0f);
+		Vector3 door2OpenRotation = new Vector3(0f, -90f, 0f);
+		Vector3 door1CloseRotation = Vector3.zero;
+		Vector3 door2CloseRotation = Vector3.zero;
 		float lerpRatio = 1f;
 		
 		while (lerpRatio > 0f) 
 		{	
 			// Counts down from 1, so the doors run from the closed pose to ±90° open.
 			lerpRatio -= (Time.deltaTime*2f);
-			door1.localEulerAngles = Vector3.Lerp(door1CloseRotation,door1OpenRotation, lerpRatio);
-			door2.localEulerAngles = Vector3.Lerp(door2CloseRotation,door2OpenRotation, lerpRatio);
+			door1.localEulerAngles = Vector3.Lerp(door1OpenRotation,door1CloseRotation, lerpRatio);
+			door2.localEulerAngles = Vector3.Lerp(door2OpenRotation,door2CloseRotation, lerpRatio);
 			yield return new WaitForFixedUpdate();
 		}
 	}
 
 	private void InstantOpen()
 	{
-		Vector3 door1CloseRotation = new Vector3(0f, 90f, 0f);
-		Vector3 door2CloseRotation = new Vector3(0f, -90f, 0f);
+		Vector3 door1OpenRotation = new Vector3(0f, 90f, 0f);
+		Vector3 door2OpenRotation = new Vector3(0f, -90f, 0f);
 
-		door1.localEulerAngles = door1CloseRotation;
-		door2.localEulerAngles = door2CloseRotation;
+		door1.localEulerAngles = door1OpenRotation;
+		door2.localEulerAngles = door2OpenRotation;
 	}
 
 	private void InstantClose()
 	{
-		Vector3 door1OpenRotation = Vector3.zero;
-		Vector3 door2OpenRotation = Vector3.zero;
+		Vector3 door1CloseRotation = Vector3.zero;
+		Vector3 door2CloseRotation = Vector3.zero;
 		
-		door1.localEulerAngles = door1OpenRotation;
-		door2.localEulerAngles = door2OpenRotation;
+		door1.localEulerAngles = door1CloseRotation;
+		door2.localEulerAngles = door2CloseRotation;
 	}
 
 	private void GateOpenOnFire()

@@ -27,7 +27,7 @@ public class NPCCivilians : MonoBehaviour {
     private int deathBool;
     private int locomotionBool;
     private int jumpBool;
-	private int IsWallJump;
+	private int wallJumpBool;
     public Transform wayPoints;
     private Transform[] wayPointsArray;
     public Transform destinationPoints;
@@ -45,16 +45,16 @@ public class NPCCivilians : MonoBehaviour {
     private Transform playerTransform;
     private int destinationIndex;
     private int oneTime;
-    private ConstantForce constt;
+    private ConstantForce gravityForce;
 
     public bool isDodgeable;
     public bool isIdle;
     private bool isDeath;
     public bool isDieable;
     public bool isRider;
-    private float originalDistance;
+    private float shortestDistance;
     private float newDistance;
-    private int target;
+    private int nearestIndex;
     private bool shouldRegisterHit;
 
     void Awake()
@@ -68,7 +68,7 @@ public class NPCCivilians : MonoBehaviour {
         deathBool = Animator.StringToHash("IsDead");
         locomotionBool = Animator.StringToHash("IsLocomotion");
         jumpBool = Animator.StringToHash("IsJump");
-		IsWallJump = Animator.StringToHash ("IsWallJump");
+		wallJumpBool = Animator.StringToHash ("IsWallJump");
 
 		isHit = false;
 		wayPointIndex = 0;
@@ -82,7 +82,7 @@ public class NPCCivilians : MonoBehaviour {
         isNavigate = false;
         oneTimeEnterNavigate = 0;
 		
-        constt = GetComponent<ConstantForce>();
+        gravityForce = GetComponent<ConstantForce>();
     }
 
     void Start()
@@ -212,17 +212,17 @@ public class NPCCivilians : MonoBehaviour {
     /// </summary>
     int ShortestDestination()
     {
-        originalDistance = Vector3.Distance(NPCTransform.position, destinationPointArray[0].position);
+        shortestDistance = Vector3.Distance(NPCTransform.position, destinationPointArray[0].position);
         for (int i = 0; i < destinationPoints.childCount; i++)
         {
             newDistance = Vector3.Distance(NPCTransform.position, destinationPointArray[i].position);
-            if (newDistance < originalDistance)
+            if (newDistance < shortestDistance)
             {
-                originalDistance = newDistance;
-                target = i;
+                shortestDistance = newDistance;
+                nearestIndex = i;
             }
         }
-        return target;
+        return nearestIndex;
     }
 
     void navigateThroughDestinationPoint(int index)
@@ -282,7 +282,7 @@ public class NPCCivilians : MonoBehaviour {
         NPCRigidBody.GetComponent<BoxCollider>().size = new Vector3(0.1741f, 0.2296f, 0.973f);
         // Only this second size stays; the one set just before is replaced at once.
         NPCRigidBody.GetComponent<BoxCollider>().size = new Vector3(0.0002f, 0.1315f, 0.028f);
-        constt.force = Vector3.up * -10;
+        gravityForce.force = Vector3.up * -10;
         // The object is removed 5 seconds later.
         Destroy(this.gameObject, 5.0f);
 
@@ -312,9 +312,9 @@ public class NPCCivilians : MonoBehaviour {
         currentCivilian = null;
     }
 
-    void RegisterHitter(bool typeID)
+    void RegisterHitter(bool hitByPlayer)
     {
-        shouldRegisterHit = typeID;
+        shouldRegisterHit = hitByPlayer;
     }
 
     bool GetHitter()
@@ -425,13 +425,13 @@ public class NPCCivilians : MonoBehaviour {
                              );
 
         // After 1.6 seconds the extra -100 downward force pulls it back to ground.
-        Invoke("SetBullJuu", 1.6f);
+        Invoke("EndBullJump", 1.6f);
     }
 
-    void SetBullJuu()
+    void EndBullJump()
     {
         isJump = false;
-        constt.force = Vector3.up * -100;
+        gravityForce.force = Vector3.up * -100;
         LocomotionAnimation();
     }
 
@@ -443,7 +443,7 @@ public class NPCCivilians : MonoBehaviour {
     {
         NPCRigidBody.GetComponent<BoxCollider>().size = new Vector3(0.1f, 0.1f, 0.1f);
         NPCRigidBody.GetComponent<BoxCollider>().center = new Vector3(0.0108f, 0.63f, 0.041f);
-        constt.force = Vector3.up * 1;
+        gravityForce.force = Vector3.up * 1;
     }
 
     
@@ -451,7 +451,7 @@ public class NPCCivilians : MonoBehaviour {
     {
         NPCRigidBody.GetComponent<BoxCollider>().size = new Vector3(0.2036f, 0.6982f, 0.14f);
         NPCRigidBody.GetComponent<BoxCollider>().center = new Vector3(0.0108f, 0.3668f, 0.041f);
-        constt.force = Vector3.up * -55;
+        gravityForce.force = Vector3.up * -55;
     }
 
     public void CivilianBullJump()
@@ -465,7 +465,7 @@ public class NPCCivilians : MonoBehaviour {
     {
         NPCRigidBody.GetComponent<BoxCollider>().size = new Vector3(0.2036f, 0.6982f, 0.14f);
         NPCRigidBody.GetComponent<BoxCollider>().center = new Vector3(0.0108f, 0.3668f, 0.041f);
-        constt.force = Vector3.up * -100;
+        gravityForce.force = Vector3.up * -100;
     }
 
     void IdleAnimation()
@@ -474,7 +474,7 @@ public class NPCCivilians : MonoBehaviour {
         NPCAnimator.SetBool(jumpBool, false);
         NPCAnimator.SetBool(locomotionBool, false);
         NPCAnimator.SetBool(deathBool, false);
-		NPCAnimator.SetBool (IsWallJump, false);
+		NPCAnimator.SetBool (wallJumpBool, false);
     }
 
     void JumpAnimation()
@@ -483,13 +483,13 @@ public class NPCCivilians : MonoBehaviour {
         NPCAnimator.SetBool(locomotionBool, false);
         NPCAnimator.SetBool(jumpBool, true);
         NPCAnimator.SetBool(deathBool, false);
-		NPCAnimator.SetBool (IsWallJump, false);
+		NPCAnimator.SetBool (wallJumpBool, false);
     }
 
 	void JumpOnWallAnimation()
 	{
 		NPCAnimator.SetBool(idleBool, false);
-		NPCAnimator.SetBool (IsWallJump, true);
+		NPCAnimator.SetBool (wallJumpBool, true);
 		NPCAnimator.SetBool(locomotionBool, false);
 		NPCAnimator.SetBool(jumpBool, false);
 		NPCAnimator.SetBool(deathBool, false);
@@ -501,7 +501,7 @@ public class NPCCivilians : MonoBehaviour {
         NPCAnimator.SetBool(jumpBool, false);
         NPCAnimator.SetBool(locomotionBool, true);
         NPCAnimator.SetBool(deathBool, false);
-		NPCAnimator.SetBool (IsWallJump, false);
+		NPCAnimator.SetBool (wallJumpBool, false);
     }
 
     void DeathAnimation()
@@ -510,6 +510,6 @@ public class NPCCivilians : MonoBehaviour {
         NPCAnimator.SetBool(jumpBool, false);
         NPCAnimator.SetBool(locomotionBool, false);
         NPCAnimator.SetBool(deathBool, true);
-		NPCAnimator.SetBool (IsWallJump, false);
+		NPCAnimator.SetBool (wallJumpBool, false);
     }
 }

@@ -25,7 +25,7 @@ public class NPCCiviliansOriginal : MonoBehaviour
 	int deathBool;
 	int locomotionBool;
 	int jumpBool;
-	int IsWallJump; // for trigger wnly
+	int wallJumpBool; // for trigger wnly
 
 
 	public Transform wayPoints;
@@ -47,7 +47,7 @@ public class NPCCiviliansOriginal : MonoBehaviour
 	Transform playerTransform;
 	int destinationIndex;
 	int oneTime;
-	private ConstantForce constt;
+	private ConstantForce gravityForce;
 
 	public bool isDodgeable;
 	public bool isIdle;
@@ -56,9 +56,9 @@ public class NPCCiviliansOriginal : MonoBehaviour
 	public bool isRider;
 
 	//bullfight
-	private float originalDistance;
+	private float shortestDistance;
 	private float newDistance;
-	private int target;
+	private int nearestIndex;
 	private bool shouldRegisterHit;
 	private GameObject bloodSplash;
 
@@ -85,7 +85,7 @@ public class NPCCiviliansOriginal : MonoBehaviour
 		deathBool = Animator.StringToHash("IsDead");
 		locomotionBool = Animator.StringToHash("IsLocomotion");
 		jumpBool = Animator.StringToHash("IsJump");
-		IsWallJump = Animator.StringToHash("IsWallJump");
+		wallJumpBool = Animator.StringToHash("IsWallJump");
 
 		isHit = false;
 		wayPointIndex = 0;
@@ -99,7 +99,7 @@ public class NPCCiviliansOriginal : MonoBehaviour
 		isNavigate = false;
 		oneTimeEnterNavigate = 0;
 
-		constt = GetComponent<ConstantForce>();
+		gravityForce = GetComponent<ConstantForce>();
 		bloodSplash = (GameObject)Resources.Load("Effects/BloodSplash");
 	}
 
@@ -231,12 +231,12 @@ public class NPCCiviliansOriginal : MonoBehaviour
 
 	IEnumerator PositionYRagdol()
 	{
-		float timerForX = 0;
-		while(timerForX < timerLimit)
+		float timerForY = 0;
+		while(timerForY < timerLimit)
 		{
 			transform.localPosition += transform.up*Time.deltaTime*10;
 			yield return new WaitForFixedUpdate();
-			timerForX += Time.deltaTime;
+			timerForY += Time.deltaTime;
 		}
 	}
 	
@@ -300,8 +300,8 @@ public class NPCCiviliansOriginal : MonoBehaviour
 			}
 
 
-			Vector3 distance = playerTransform.position - NPCTransform.position;
-			float angle = Vector3.Angle(distance, NPCTransform.forward);
+			Vector3 directionToPlayer = playerTransform.position - NPCTransform.position;
+			float angle = Vector3.Angle(directionToPlayer, NPCTransform.forward);
 
 			
 			if(isRider == true && (Vector3.Distance(NPCTransform.position, playerTransform.position) < 60f) && isDeath == false && isIdle == false)
@@ -420,18 +420,18 @@ public class NPCCiviliansOriginal : MonoBehaviour
 	
 	int ShortestDestination()
 	{
-		originalDistance = Vector3.Distance(NPCTransform.position, destinationPointArray[0].position);
+		shortestDistance = Vector3.Distance(NPCTransform.position, destinationPointArray[0].position);
 		for (int i = 0; i < destinationPoints.childCount; i++)
 		{
 			newDistance = Vector3.Distance(NPCTransform.position, destinationPointArray[i].position);
-			if (newDistance < originalDistance)
+			if (newDistance < shortestDistance)
 			{
-				originalDistance = newDistance;
-				target = i;
+				shortestDistance = newDistance;
+				nearestIndex = i;
 			}
 		}
 
-		return target;
+		return nearestIndex;
 
 	}
 
@@ -513,7 +513,7 @@ public class NPCCiviliansOriginal : MonoBehaviour
 		CancelInvoke();
 		
 		NPCRigidBody.constraints = RigidbodyConstraints.None;
-		constt.force = new Vector3(0f,-20f,0f);
+		gravityForce.force = new Vector3(0f,-20f,0f);
 		
 		NPCAnimator.enabled = false;
 		
@@ -561,9 +561,9 @@ public class NPCCiviliansOriginal : MonoBehaviour
 		currentCivilian = null;
 	}
 	
-	private void RegisterHitter(bool typeID)
+	private void RegisterHitter(bool hitByPlayer)
 	{
-		shouldRegisterHit = typeID;
+		shouldRegisterHit = hitByPlayer;
 	}
 	
 	private bool GetHitter()
@@ -672,15 +672,15 @@ public class NPCCiviliansOriginal : MonoBehaviour
 		
 		wayPointIndex++;
 		
-		Invoke("SetBullJuu", 1.6f);
+		Invoke("EndBullJump", 1.6f);
 		
 	}
 
-	void SetBullJuu()
+	void EndBullJump()
 	{
 		isJump = false;
 
-		constt.force = Vector3.up*(-100);
+		gravityForce.force = Vector3.up*(-100);
 		LocomotionAnimation();
 		
 		WakeRigidBodies();
@@ -694,7 +694,7 @@ public class NPCCiviliansOriginal : MonoBehaviour
 		GetComponent<Rigidbody>().GetComponent<BoxCollider>().size = new Vector3(0.1f, 0.1f, 0.1f);
 		GetComponent<Rigidbody>().GetComponent<BoxCollider>().center = new Vector3(0.0108f, 0.63f, 0.041f);
 		
-		constt.force = Vector3.up*1f;
+		gravityForce.force = Vector3.up*1f;
 	}
 	
 	public void CivilianColliderReset()
@@ -702,7 +702,7 @@ public class NPCCiviliansOriginal : MonoBehaviour
 		GetComponent<Rigidbody>().GetComponent<BoxCollider>().size = new Vector3(0.2036f, 0.6982f, 0.14f);
 		GetComponent<Rigidbody>().GetComponent<BoxCollider>().center = new Vector3(0.0108f, 0.3668f, 0.041f);
 		
-		constt.force = Vector3.up*(-55);
+		gravityForce.force = Vector3.up*(-55);
 	}
 
 	public void CivilianBullJump()
@@ -728,7 +728,7 @@ public class NPCCiviliansOriginal : MonoBehaviour
 		NPCAnimator.SetBool(jumpBool, false);
 		NPCAnimator.SetBool(locomotionBool, false);
 		NPCAnimator.SetBool(deathBool, false);
-		NPCAnimator.SetBool(IsWallJump, false);
+		NPCAnimator.SetBool(wallJumpBool, false);
 	}
 	
 	void JumpAnimation()
@@ -737,13 +737,13 @@ public class NPCCiviliansOriginal : MonoBehaviour
 		NPCAnimator.SetBool(locomotionBool, false);
 		NPCAnimator.SetBool(jumpBool, true);
 		NPCAnimator.SetBool(deathBool, false);
-		NPCAnimator.SetBool(IsWallJump, false);
+		NPCAnimator.SetBool(wallJumpBool, false);
 	}
 	
 	void JumpOnWallAnimation()
 	{
 		NPCAnimator.SetBool(idleBool, false);
-		NPCAnimator.SetBool(IsWallJump, true);
+		NPCAnimator.SetBool(wallJumpBool, true);
 		NPCAnimator.SetBool(locomotionBool, false);
 		NPCAnimator.SetBool(jumpBool, false);
 		NPCAnimator.SetBool(deathBool, false);
@@ -756,7 +756,7 @@ public class NPCCiviliansOriginal : MonoBehaviour
 		NPCAnimator.SetBool(jumpBool, false);
 		NPCAnimator.SetBool(locomotionBool, true);
 		NPCAnimator.SetBool(deathBool, false);
-		NPCAnimator.SetBool(IsWallJump, false);
+		NPCAnimator.SetBool(wallJumpBool, false);
 	}
 	
 	void DeathAnimation()
@@ -765,6 +765,6 @@ public class NPCCiviliansOriginal : MonoBehaviour
 		NPCAnimator.SetBool(jumpBool, false);
 		NPCAnimator.SetBool(locomotionBool, false);
 		NPCAnimator.SetBool(deathBool, true);
-		NPCAnimator.SetBool(IsWallJump, false);
+		NPCAnimator.SetBool(wallJumpBool, false);
 	}
 }

@@ -28,7 +28,7 @@ public class NPCDetector : MonoBehaviour
             SingeltonBase<SoundManager>.Instance.stopRunSound();
             SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.GRABEATSOUND);
             isCollided = true;
-            Invoke("setIsCollided", 3.2f);
+            Invoke("clearIsCollided", 3.2f);
             this.transform.parent.GetComponent<Animator>().SetBool("Bite", true);
 
             // All colliders on the prey are turned off so it cannot trigger this or other checks
@@ -66,7 +66,7 @@ public class NPCDetector : MonoBehaviour
             SingeltonBase<SoundManager>.Instance.stopRunSound();
             SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.GRABEATSOUND);
             isCollided = true;
-            Invoke("setIsCollided", 3.2f);
+            Invoke("clearIsCollided", 3.2f);
           
             Collider[] cols = collide.GetComponents<Collider>();
             for (int i = 0; i < cols.Length; i++)
@@ -94,7 +94,7 @@ public class NPCDetector : MonoBehaviour
         // The coroutine only waits and does nothing afterwards.
         yield return new WaitForSeconds(0.32f);
     }
-    void setIsCollided()
+    void clearIsCollided()
     {
         isCollided = false;
     }

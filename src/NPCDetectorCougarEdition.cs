@@ -33,12 +33,12 @@ public class NPCDetectorCougarEdition : MonoBehaviour
 		bloodEffect = Resources.Load ("Effects/HumanBlood") as GameObject;
 	}
 
-	void GetTarget (Collider col)
+	void GrabTarget (Collider prey)
 	{
-		col.gameObject.GetComponent <Rigidbody> ().isKinematic = true;
+		prey.gameObject.GetComponent <Rigidbody> ().isKinematic = true;
 		// The first object tagged Jaw becomes the parent, not the Jaw field.
-		col.transform.parent = GameObject.FindWithTag ("Jaw").transform;
-		col.transform.localPosition = Vector3.zero;
+		prey.transform.parent = GameObject.FindWithTag ("Jaw").transform;
+		prey.transform.localPosition = Vector3.zero;
 	}
 
 	public void AttackTarget ()
@@ -65,11 +65,11 @@ public class NPCDetectorCougarEdition : MonoBehaviour
 					if (!bcols [j].isTrigger) {
 						// Stops the prey's solid box colliders from pushing against the player's
 						// collider while it is held.
-						Physics.IgnoreCollision (bcols [j] as Collider, transform.parent.GetComponent <Collider> ());
+						Physics.IgnoreCollision (bcols [j], transform.parent.GetComponent <Collider> ());
 					}
 				}
 
-				GetTarget (objInRange [i]);
+				GrabTarget (objInRange [i]);
 				SharedCodeAnimalHuman (objInRange [i]);
 				// Disabled, presumably so the prey's optimiser cannot act on it while held.
 				objInRange [i].GetComponent <PerformanceOptimization> ().enabled = false;
@@ -139,9 +139,9 @@ public class NPCDetectorCougarEdition : MonoBehaviour
 			collide.gameObject.GetComponent <Animator> ().SetBool ("Death", false);
 			if (UserPrefs.isSound) {
 				if (collide.name.Contains ("Male")) {
-					SingeltonBase<SoundManager>.Instance.playNPCSound (0);
+					SingeltonBase<SoundManager>.Instance.playNPCSound (SoundManager.NPCTYPE.CIVILIAN);
 				} else if (collide.name.Contains ("Female")) {
-					SingeltonBase<SoundManager>.Instance.playNPCSound (1);
+					SingeltonBase<SoundManager>.Instance.playNPCSound (SoundManager.NPCTYPE.FEMALECIVILIAN);
 				}
 			}
 
@@ -170,7 +170,7 @@ public class NPCDetectorCougarEdition : MonoBehaviour
 			bloodEffectObject.transform.position = col.gameObject.transform.position;
 			bloodEffectObject.transform.parent = col.gameObject.transform;
 			if (UserPrefs.isSound) {
-				SingeltonBase<SoundManager>.Instance.playNPCSound (0);
+				SingeltonBase<SoundManager>.Instance.playNPCSound (SoundManager.NPCTYPE.CIVILIAN);
 			}
 			if (UserPrefs.playerID.Equals (0)) {
 				collide.transform.localPosition = new Vector3 (-0.42f, 0.12f, 0.96f);
@@ -188,7 +188,7 @@ public class NPCDetectorCougarEdition : MonoBehaviour
 			bloodEffectObject.transform.position = col.gameObject.transform.position;
 			bloodEffectObject.transform.parent = col.gameObject.transform;
 			if (UserPrefs.isSound) {
-				SingeltonBase<SoundManager>.Instance.playNPCSound (0);
+				SingeltonBase<SoundManager>.Instance.playNPCSound (SoundManager.NPCTYPE.CIVILIAN);
 			}
 			if (UserPrefs.playerID.Equals (0)) {
 				collide.transform.localPosition = new Vector3 (-1.06f, -0.45f, 0.18f);

@@ -12,9 +12,9 @@ public class NPCManager : MonoBehaviour {
     void Start ()
     {
         // Expects an object tagged "Player" to exist when Start runs.
-        GameObject objWithTag = GameObject.FindWithTag("Player");
+        GameObject player = GameObject.FindWithTag("Player");
 
-        Collider[] targetColliders = Physics.OverlapSphere(objWithTag.transform.position, detectionSphereRadius);
+        Collider[] targetColliders = Physics.OverlapSphere(player.transform.position, detectionSphereRadius);
 
         for (int i = 0; i < targetColliders.Length; i++)
         {

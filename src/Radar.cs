@@ -110,8 +110,7 @@ public class Radar : MonoBehaviour
 
         // At least one object must carry radarCenterTag when Start runs, otherwise indexing the
         // empty array throws. Only the first match is used.
-        GameObject[] go = GameObject.FindGameObjectsWithTag(radarCenterTag);
-        _centerObject = go[0];
+        _centerObject = GameObject.FindGameObjectsWithTag(radarCenterTag)[0];
     }
 
     void OnGUI()
