@@ -43,10 +43,10 @@ public class ArrowController : MonoBehaviour {
 				player = GameObject.FindWithTag ("Player");
 			}
 
-			float distanceFromSelf = Vector3.Distance(player.transform.position, spots[i].transform.position);
-			if(distanceFromSelf < shortestDistance) {
+			float distanceFromPlayer = Vector3.Distance(player.transform.position, spots[i].transform.position);
+			if(distanceFromPlayer < shortestDistance) {
 				currTarget = spots[i];
-				shortestDistance = distanceFromSelf;
+				shortestDistance = distanceFromPlayer;
 			}
 		}
 	}

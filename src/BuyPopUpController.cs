@@ -137,6 +137,6 @@ public class BuyPopUpController : MonoBehaviour
 
     private void purchasePackage()
     {
-        GameManager.Instance.PurchasePackage("com.brilaro.mountain.lion.rampage.unlockall");
+        GameManager.Instance.PurchasePackage(Constants.PACKAGE_UNLOCK_ALL_PLAYERS);
     }
 }

@@ -48,12 +48,6 @@ public class ChallengeManager : SingletonForScripts<ChallengeManager>
 						Variables.isChallenge6On = true;
 				}
 
-				string locationType = string.Empty;
-				if (Variables.currentChallengeArea == 0 || Variables.currentChallengeArea == 1 || Variables.currentChallengeArea == 2 || Variables.currentChallengeArea == 5) {
-						locationType = "Indoor";
-				} else {
-						locationType = "Outdoor";
-				}
 				Variables.selectedChallengeID = selectedChallenge;
 				hideChallenges ();
 				GameObject.FindWithTag("Hud").GetComponent<EventHandler>().setChallengeTimer();
@@ -215,12 +209,6 @@ public class ChallengeManager : SingletonForScripts<ChallengeManager>
 										randomizeChallenge (10);
 								}
 					
-						}
-						string locationType = string.Empty;
-						if (Variables.currentChallengeArea == 0 || Variables.currentChallengeArea == 1 || Variables.currentChallengeArea == 2 || Variables.currentChallengeArea == 5) {
-								locationType = "Indoor";
-						} else {
-								locationType = "Outdoor";
 						}
 				SingeltonBase<GAManager>.Instance.LogDesignEvent("GamePlay:LevelComplete"+UserPrefs.currentLevel);
 				SingeltonBase<SoundManager>.Instance.playOtherSound(1);

@@ -19,7 +19,7 @@ public class DummyAnimationEvents : MonoBehaviour {
 	{
 		if(SingeltonBase<GameManager>.Instance.GetCurrentGameState().Equals(GameManager.GameState.PLAYERSELECTIONMENU))
 		{
-			SingeltonBase<SoundManager>.Instance.playPlayerSound(3);
+			SingeltonBase<SoundManager>.Instance.playPlayerSound(Constants.PLAYER_SCRAP_SOUND_ID);
 		}
 	}
 
@@ -36,7 +36,7 @@ public class DummyAnimationEvents : MonoBehaviour {
 	{
 		if(SingeltonBase<GameManager>.Instance.GetCurrentGameState().Equals(GameManager.GameState.PLAYERSELECTIONMENU))
 		{
-			SingeltonBase<SoundManager>.Instance.playPlayerSound(4);
+			SingeltonBase<SoundManager>.Instance.playPlayerSound(Constants.PLAYER_MOO_SOUND_ID);
 		}
 	}
 }

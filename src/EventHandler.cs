@@ -459,7 +459,7 @@ public class EventHandler : MonoBehaviour
 
         if(LevelManager.levelType.Equals(LevelManager.LevelType.FREE_MODE))
         {
-            challengeTimer = 120;
+            challengeTimer = Constants.FREE_MODE_TIME;
         }
         else
         {

@@ -213,8 +213,8 @@ public class GameManager : SingeltonBase<GameManager> {
 		SingeltonBase<GCManager>.Instance.ShowAchievements();
 	}
 
-	public void SubmitScore(long vehiclesParked,long coinsCollected){
-		SingeltonBase<GCManager>.Instance.ValidateScore(vehiclesParked,coinsCollected);
+	public void SubmitScore(long score,long coinsCollected){
+		SingeltonBase<GCManager>.Instance.ValidateScore(score,coinsCollected);
 	}
 
 	public void SubmitAchievement(){
@@ -256,56 +256,56 @@ public class GameManager : SingeltonBase<GameManager> {
 					SingeltonBase<GAManager>.Instance.LogDesignEvent("Shop:IAP:Success");
 						UserPrefs.isIgnoreAds = true;
 						SingeltonBase<SoundManager>.Instance.PlaySound ();
-						if (package == "android.test.purchased") {
-								Variables.currentPackageCoins = 2000;
-								Variables.currentPackageGems = 0;
-								AddCoins (2000);
-								AddGems (0);
+						if (package == Constants.PACKAGE_1) {
+								Variables.currentPackageCoins = Constants.PACKAGE_1_COINS_AMOUNT;
+								Variables.currentPackageGems = Constants.PACKAGE_1_GEMS_AMOUNT;
+								AddCoins (Constants.PACKAGE_1_COINS_AMOUNT);
+								AddGems (Constants.PACKAGE_1_GEMS_AMOUNT);
 								UserPrefs.isCoinsPurchsed = true;
 
-						} else if (package == "com.brilaro.mermaid.coins2500gems8") {
-								Variables.currentPackageCoins = 2500;
-                Variables.currentPackageGems = 8;
+						} else if (package == Constants.PACKAGE_2) {
+								Variables.currentPackageCoins = Constants.PACKAGE_2_COINS_AMOUNT;
+                Variables.currentPackageGems = Constants.PACKAGE_2_GEMS_AMOUNT;
 
-								AddCoins (2500);
-								AddGems (8);
+								AddCoins (Constants.PACKAGE_2_COINS_AMOUNT);
+								AddGems (Constants.PACKAGE_2_GEMS_AMOUNT);
 								UserPrefs.isCoinsPurchsed = true;
 
-						} else if (package == "com.brilaro.mermaid.coins6500") {
-								Variables.currentPackageCoins = 6000;
-								Variables.currentPackageGems = 0;
+						} else if (package == Constants.PACKAGE_3) {
+								Variables.currentPackageCoins = Constants.PACKAGE_3_COINS_AMOUNT;
+								Variables.currentPackageGems = Constants.PACKAGE_3_GEMS_AMOUNT;
 
-								AddCoins (6000);
-								AddGems (0);
+								AddCoins (Constants.PACKAGE_3_COINS_AMOUNT);
+								AddGems (Constants.PACKAGE_3_GEMS_AMOUNT);
 								UserPrefs.isCoinsPurchsed = true;
 
-						} else if (package == "com.brilaro.mermaid.gems35") {
-								Variables.currentPackageCoins = 0;
-								Variables.currentPackageGems = 35;
+						} else if (package == Constants.PACKAGE_4) {
+								Variables.currentPackageCoins = Constants.PACKAGE_4_COINS_AMOUNT;
+								Variables.currentPackageGems = Constants.PACKAGE_4_GEMS_AMOUNT;
 
-								AddCoins (0);
-								AddGems (35);
+								AddCoins (Constants.PACKAGE_4_COINS_AMOUNT);
+								AddGems (Constants.PACKAGE_4_GEMS_AMOUNT);
 								UserPrefs.isCoinsPurchsed = true;
 
-						} else if (package == "com.brilaro.mermaid.coins7500gems45") {
-								Variables.currentPackageCoins = 7500;
-								Variables.currentPackageGems = 45;
+						} else if (package == Constants.PACKAGE_5) {
+								Variables.currentPackageCoins = Constants.PACKAGE_5_COINS_AMOUNT;
+								Variables.currentPackageGems = Constants.PACKAGE_5_GEMS_AMOUNT;
 
-								AddCoins (7500);
-								AddGems (45);
+								AddCoins (Constants.PACKAGE_5_COINS_AMOUNT);
+								AddGems (Constants.PACKAGE_5_GEMS_AMOUNT);
 								UserPrefs.isCoinsPurchsed = true;
 
-						} else if (package == "com.brilaro.mermaid.vgpseatreasure") {
-								Variables.currentPackageCoins = 7500;
-								Variables.currentPackageGems = 45;
+						} else if (package == Constants.PACKAGE_VGP) {
+								Variables.currentPackageCoins = Constants.PACKAGE_VGP_COINS_AMOUNT;
+								Variables.currentPackageGems = Constants.PACKAGE_VGP_GEMS_AMOUNT;
 
-								AddCoins (7500);
-								AddGems (45);
+								AddCoins (Constants.PACKAGE_VGP_COINS_AMOUNT);
+								AddGems (Constants.PACKAGE_VGP_GEMS_AMOUNT);
 								UserPrefs.isCoinsPurchsed = true;
 
 						}
 
-						if(package == "com.brilaro.mountain.lion.rampage.unlockall")
+						if(package == Constants.PACKAGE_UNLOCK_ALL_PLAYERS)
 		            	{
 							for (int i = 0; i < UserPrefs.playerUnlockArray.Length; i++) {
 								UserPrefs.playerUnlockArray[i]=true;
@@ -329,41 +329,41 @@ public class GameManager : SingeltonBase<GameManager> {
 	private void LogResourceEvent (string packageID){
 		int gems = 0;
 		int coins = 0;
-		if (packageID == "android.test.purchased") {
-			gems = 0;
-			coins = 2000;
-		} else if (packageID == "com.brilaro.mermaid.coins2500gems8") {
-			gems = 8;
-			coins = 2500;
-		}else if(packageID == "com.brilaro.mermaid.coins6500"){
-			gems = 0;
-			coins = 6000;
-		}else if(packageID == "com.brilaro.mermaid.gems35"){
-			gems = 35;
-			coins = 0;
-		}else if(packageID == "com.brilaro.mermaid.coins7500gems45"){
-			gems = 45;
-			coins = 7500;
-		}else if(packageID == "com.brilaro.mermaid.vgpseatreasure"){
-			gems = 45;
-			coins = 7500;
+		if (packageID == Constants.PACKAGE_1) {
+			gems = Constants.PACKAGE_1_GEMS_AMOUNT;
+			coins = Constants.PACKAGE_1_COINS_AMOUNT;
+		} else if (packageID == Constants.PACKAGE_2) {
+			gems = Constants.PACKAGE_2_GEMS_AMOUNT;
+			coins = Constants.PACKAGE_2_COINS_AMOUNT;
+		}else if(packageID == Constants.PACKAGE_3){
+			gems = Constants.PACKAGE_3_GEMS_AMOUNT;
+			coins = Constants.PACKAGE_3_COINS_AMOUNT;
+		}else if(packageID == Constants.PACKAGE_4){
+			gems = Constants.PACKAGE_4_GEMS_AMOUNT;
+			coins = Constants.PACKAGE_4_COINS_AMOUNT;
+		}else if(packageID == Constants.PACKAGE_5){
+			gems = Constants.PACKAGE_5_GEMS_AMOUNT;
+			coins = Constants.PACKAGE_5_COINS_AMOUNT;
+		}else if(packageID == Constants.PACKAGE_VGP){
+			gems = Constants.PACKAGE_VGP_GEMS_AMOUNT;
+			coins = Constants.PACKAGE_VGP_COINS_AMOUNT;
 		}
 		
 	}
 
 	private int GetPackagePrice(string package){
 		int price = 0;
-		if (package == "android.test.purchased") {
+		if (package == Constants.PACKAGE_1) {
 			price = 99;
-		} else if (package == "com.brilaro.mermaid.coins2500gems8") {
+		} else if (package == Constants.PACKAGE_2) {
 			price = 99;
-		}else if(package == "com.brilaro.mermaid.coins6500"){
+		}else if(package == Constants.PACKAGE_3){
 			price = 299;
-		}else if(package == "com.brilaro.mermaid.gems35"){
+		}else if(package == Constants.PACKAGE_4){
 			price = 499;
-		}else if(package == "com.brilaro.mermaid.coins7500gems45"){
+		}else if(package == Constants.PACKAGE_5){
 			price = 999;
-		}else if(package == "com.brilaro.mermaid.vgpseatreasure"){
+		}else if(package == Constants.PACKAGE_VGP){
 			price = 799;
 		}
 		return price;

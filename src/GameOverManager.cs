@@ -116,7 +116,7 @@ public class GameOverManager : MonoBehaviour
             CinematicStarter.ClearEvents();
             // Pays 10 coins per civilian and bull fighter killed; for example, 3 plus 2 kills give
             // 50.
-            SingeltonBase<GameManager>.Instance.AddCoins(10 * (LevelManager.killCount.civilianKillCount + LevelManager.killCount.bullFighterKillCount));
+            SingeltonBase<GameManager>.Instance.AddCoins(Constants.FREE_MODE_PER_HEAD_KILL_SCORE * (LevelManager.killCount.civilianKillCount + LevelManager.killCount.bullFighterKillCount));
         }
     }
 

@@ -9,13 +9,13 @@ public class HairToggleController : MonoBehaviour {
     // Use this for initialization
     void Start () {
 
-        GameObject look = GameObject.Find("MenuMermaids");
+        GameObject menuMermaids = GameObject.Find("MenuMermaids");
         cats = new GameObject[Variables.totalCats];
         handler = GameObject.Find("btn_Back").GetComponent<SelectionMenuHandler>();
 
         for (int i = 0; i < Variables.totalCats; i++)
         {
-            cats[i] = look.transform.GetChild(i).gameObject;
+            cats[i] = menuMermaids.transform.GetChild(i).gameObject;
             // Hair is kept in the currShoes field.
             preHair = UserPrefs.catData[i].currShoes;
         }

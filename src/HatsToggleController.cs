@@ -8,14 +8,14 @@ public class HatsToggleController : MonoBehaviour {
     // Use this for initialization
     void Start () {
 
-        GameObject look = GameObject.Find("MenuMermaids");
+        GameObject menuMermaids = GameObject.Find("MenuMermaids");
         cats = new GameObject[Variables.totalCats];
         handler = GameObject.Find("btn_Back").GetComponent<SelectionMenuHandler>();
       
         for (int i = 0; i < Variables.totalCats; i++)
         {
             // MenuMermaids needs at least totalCats children in cat order, or GetChild throws.
-            cats[i] = look.transform.GetChild(i).gameObject;
+            cats[i] = menuMermaids.transform.GetChild(i).gameObject;
             preHat = UserPrefs.catData[i].currHat;
         }
         //fix rope sizes

@@ -142,7 +142,7 @@ public class LevelCompleteListener : MonoBehaviour
 	/// </summary>
 	void NextLevel()
 	{
-		if (UserPrefs.currentLevel + 1 >= 18)
+		if (UserPrefs.currentLevel + 1 >= Constants.levelsPerEpisode)
 		{
 			if ( UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length )
 			{
@@ -193,7 +193,7 @@ public class LevelCompleteListener : MonoBehaviour
 	
 	void UnlockNextEpisode()
 	{
-		if (UserPrefs.currentLevel >= 18)
+		if (UserPrefs.currentLevel >= Constants.levelsPerEpisode)
 		{
 			Debug.Log ("Next Episode Unlocked");
 			if ( UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length )

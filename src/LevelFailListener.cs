@@ -116,7 +116,7 @@ public class LevelFailListener : MonoBehaviour {
 	{
 		// Skipping from the last level (currentLevel 17 or more) offers an episode skip
 		// only if the next episode exists and is still locked.
-		if (UserPrefs.currentLevel + 1 >= 18)
+		if (UserPrefs.currentLevel + 1 >= Constants.levelsPerEpisode)
 		{
 			if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length && !UserPrefs.episodeUnlockArray[UserPrefs.currentEpisode])
 			{
@@ -137,7 +137,7 @@ public class LevelFailListener : MonoBehaviour {
 			Destroy(GameObject.FindGameObjectWithTag("LevelFail"));
 			// Otherwise skipping needs at least 50 coins. The fail screen is removed before either
 			// menu opens.
-			if (UserPrefs.totalCoins >= 50)
+			if (UserPrefs.totalCoins >= Constants.COINS_TO_SKIP_LEVEL)
 			{
 
 				SingeltonBase<GameManager>.Instance.ChangeState( GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.LEVELSKIP);
@@ -154,7 +154,7 @@ public class LevelFailListener : MonoBehaviour {
 	{
 		// Past the last level of an episode: unlock the following episode, reset to level 0 and
 		// save before loading.
-		if (UserPrefs.currentLevel + 1 >= 18)
+		if (UserPrefs.currentLevel + 1 >= Constants.levelsPerEpisode)
 		{
 			if ( UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length )
 			{
@@ -199,7 +199,7 @@ public class LevelFailListener : MonoBehaviour {
 	
 	void UnlockNextEpisode()
 	{
-		if (UserPrefs.currentLevel >= 18)
+		if (UserPrefs.currentLevel >= Constants.levelsPerEpisode)
 		{
 			Debug.Log ("Next Episode Unlocked");
 			if ( UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length )

@@ -61,13 +61,11 @@ public class LevelSettingsListener : MonoBehaviour {
     public void SetSound() {
         if (UserPrefs.isSound) {
             UserPrefs.isSound = false;
-            Sprite soundOff = references.GetSprite("sound-off");
-            btnSound.GetComponent<Image>().sprite = soundOff;
+            btnSound.GetComponent<Image>().sprite = references.GetSprite("sound-off");
             SingeltonBase<SoundManager>.Instance.MuteSound();
         } else {
             UserPrefs.isSound = true;
-            Sprite soundOn = references.GetSprite("sound-on");
-            btnSound.GetComponent<Image>().sprite = soundOn;
+            btnSound.GetComponent<Image>().sprite = references.GetSprite("sound-on");
             SingeltonBase<SoundManager>.Instance.UnMuteSound();
         }
         // Saves after every toggle, so the choice persists even if the panel is later destroyed

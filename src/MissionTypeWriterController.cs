@@ -35,8 +35,7 @@ public class MissionTypeWriterController : MonoBehaviour {
     void Start() {
         // currentLevel indexes the 19 briefings directly, so valid levels are 0 to 18. Any higher
         // level throws here.
-        string printLevelText = LEVEL_DESCRIPTION[UserPrefs.currentLevel];
-        StartCoroutine(TypeWriter(printLevelText));
+        StartCoroutine(TypeWriter(LEVEL_DESCRIPTION[UserPrefs.currentLevel]));
     }
 
     /// <summary>
@@ -44,12 +43,12 @@ public class MissionTypeWriterController : MonoBehaviour {
     /// 40-character briefing takes about 2 s to type and 4 s in total. WaitForSeconds uses scaled
     /// time, so setting Time.timeScale to 0 stalls the text.
     /// </summary>
-    IEnumerator TypeWriter(string stringlevelText) {
+    IEnumerator TypeWriter(string levelText) {
         int typeWriterCounter = 0;
-        string testString = string.Empty;
-        while (typeWriterCounter < stringlevelText.Length) {
-            testString += stringlevelText[typeWriterCounter++];
-            levelPrintText.text = testString;
+        string typedText = string.Empty;
+        while (typeWriterCounter < levelText.Length) {
+            typedText += levelText[typeWriterCounter++];
+            levelPrintText.text = typedText;
             yield return new WaitForSeconds(0.05f);
         }
         yield return new WaitForSeconds(2f);

@@ -23,14 +23,14 @@ public class RateUsContoller : MonoBehaviour
 		string name = this.name;
 		// The star count is the last character of this object's name, e.g. "Star3" fills Image1 to
 		// Image3; a non-digit gives -1 and no stars change.
-		int length = (int)char.GetNumericValue (name [name.Length-1]);
-		for (int i = 1; i <= length; i++) {
+		int starCount = (int)char.GetNumericValue (name [name.Length-1]);
+		for (int i = 1; i <= starCount; i++) {
 			string imageChild = "Image" + i.ToString ();
 			// Both panels need children named Image1, Image2 and so on, matching the count.
 			filledStarsPanel.transform.FindChild (imageChild).gameObject.SetActive (true);
 		}
 
-		for (int i = 1; i <= length; i++) {
+		for (int i = 1; i <= starCount; i++) {
 			string imageChild = "Image" + i.ToString ();
 			emptyStarsPanel.transform.FindChild (imageChild).gameObject.SetActive (false);
 		}

@@ -33,7 +33,7 @@ public class RewardManager : SingletonForScripts<RewardManager>
     {
         // Costs 50 coins. The unlock and the coin loss are both saved by the same Save call.
         UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode - 1] = UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode - 1] + 1;
-        GameManager.Instance.SubtractCoins(50);
+        GameManager.Instance.SubtractCoins(Constants.COINS_TO_SKIP_LEVEL);
         UserPrefs.Save();
         GameObject pop = GameObject.FindWithTag("LevelSelectionMenu");
         if (pop != null)
@@ -55,8 +55,7 @@ public class RewardManager : SingletonForScripts<RewardManager>
 
             // The loading screen and level 18 are only started when the unlock popup exists.
             // StartMenu runs either way.
-            Object loading = Resources.Load("uGUIMenus/Loading");
-            Instantiate(loading);
+            Instantiate(Resources.Load("uGUIMenus/Loading"));
 
             UserPrefs.currentLevel = 18;
 
@@ -69,7 +68,7 @@ public class RewardManager : SingletonForScripts<RewardManager>
     public void CoinsRewardOnAd()
     {
         // Each rewarded ad grants 200 coins, saved immediately.
-        GameManager.Instance.AddCoins(200);
+        GameManager.Instance.AddCoins(Constants.COINS_BONUS_TO_WATCH_AD);
         UserPrefs.Save();
         GameObject pop = GameObject.FindWithTag("PlayerSelectionMenu");
         if (pop != null)

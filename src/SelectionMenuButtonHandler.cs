@@ -49,8 +49,7 @@ public class SelectionMenuButtonHandler : MonoBehaviour {
                 {
                     Destroy(go);
                 }
-                Object levelSelection = Resources.Load("uGUIMenus/SelectionMode");
-                Instantiate(levelSelection);
+                Instantiate(Resources.Load("uGUIMenus/SelectionMode"));
         }
         else if (sender.name.Equals("btn_Restore"))
         {

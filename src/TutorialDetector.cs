@@ -7,19 +7,19 @@ using UnityEngine.UI;
 public class TutorialDetector : MonoBehaviour
 {
 	Image AttackButtonImage;
-	Text t;
-	int i;
+	Text attackNowText;
+	int promptsShown;
 
 	void Awake ()
 	{
-		i = 0;
+		promptsShown = 0;
 
 		FindObjectOfType<Radar>().enabled = false;
 		// Radar stays off for the first 3 seconds; a Radar must exist in the scene.
 		Invoke ("EnableRadar",3);
 		if (UserPrefs.currentLevel == 0) {
 			AttackButtonImage = GameObject.Find ("AttackNowImage").GetComponent <Image> ();
-			t = GameObject.Find ("AttackNowText").GetComponent <Text> ();
+			attackNowText = GameObject.Find ("AttackNowText").GetComponent <Text> ();
 		}
 	}
 	void EnableRadar()
@@ -29,12 +29,12 @@ public class TutorialDetector : MonoBehaviour
 
 	void OnTriggerEnter (Collider collide)
 	{
-		// i stays at 1 after the first prompt, so the prompt shows only once.
-		if (UserPrefs.currentLevel == 0 && i == 0) {
+		// promptsShown stays at 1 after the first prompt, so the prompt shows only once.
+		if (UserPrefs.currentLevel == 0 && promptsShown == 0) {
 			if (collide.gameObject.CompareTag ("Enemy") || collide.gameObject.CompareTag("Animal")) {
-				i++;
+				promptsShown++;
 				AttackButtonImage.enabled = true;
-				t.enabled = true;
+				attackNowText.enabled = true;
 				Invoke ("DisableNow", 1f);
 			}
 		}
@@ -43,6 +43,6 @@ public class TutorialDetector : MonoBehaviour
 	void DisableNow ()
 	{
 		AttackButtonImage.enabled = false;
-		t.enabled = false;
+		attackNowText.enabled = false;
 	}
 }

@@ -104,11 +104,11 @@ public class WolfSelectionScript : MonoBehaviour
 						UserPrefs.playerID = currWolf;
 						UserPrefs.Save();
 
-						GameObject pref = GameObject.FindWithTag("PlayerSelectionMenu");
+						GameObject selectionMenu = GameObject.FindWithTag("PlayerSelectionMenu");
 
-						if(pref != null)
+						if(selectionMenu != null)
 						{
-							pref.GetComponent<PlayerSelectionListener>().SetStats(currWolf);
+							selectionMenu.GetComponent<PlayerSelectionListener>().SetStats(currWolf);
 						}
 
 						iTweenArgs = new Hashtable();

@@ -61,8 +61,7 @@ namespace RenleRa.Json.Examples
                 using (BsonWriter writer = new BsonWriter(ms))
                 {
                     JsonSerializer serializer = new JsonSerializer();
-                    // The cast selects the Serialize(JsonWriter, object) overload.
-                    serializer.Serialize((JsonWriter)writer, objectModel);
+                    serializer.Serialize(writer, objectModel);
                 }
 
                 data = ms.ToArray();
