@@ -1,4 +1,4 @@
-// Challenge jobs (20: areas, countdown, timer, rewards, the drowning boy) and tutorial jobs (21).
+// Challenges (areas, countdown, timer, rewards, the drowning boy) and the tutorials.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

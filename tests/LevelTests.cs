@@ -1,5 +1,5 @@
-// Level jobs: level start (13), driving (14), civilians to the target (15), bullfighters and the QTE (16),
-// timer, HUD and free mode (17), level end and its rules (18), pause (19).
+// Levels: the level start, driving, civilians to the target, bullfighters and the QTE, timer, HUD and
+// free mode, the level end and its rules, pause.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Jobs 29 and 30: the JSON examples and the geometry helpers, through the first commit's own code.
+// The JSON examples and the geometry helpers.
 using System;
 using RenleRa.Json.Examples;
 using UnityEngine;

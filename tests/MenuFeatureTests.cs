@@ -1,10 +1,11 @@
-// Menu jobs 3-6 and 8-12 through the host, then the rules they rest on.
+// The menus' settings, player selection, outfits, modes, ads, rate-us and social buttons through the
+// host, then the rules they rest on.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class MenuJobTests
+public class MenuFeatureTests
 {
 	static string Icon(Host host, string name) { return host.Find(name).GetComponent<Image>().sprite.name; }
 

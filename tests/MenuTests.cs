@@ -1,4 +1,4 @@
-// Menu jobs: launch and routing (1), saved progress (2), the store (7).
+// Menus: launch and routing, saved progress, the store.
 using System.Linq;
 using UnityEngine;
 using Xunit;

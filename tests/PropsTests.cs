@@ -1,4 +1,4 @@
-// Props jobs: traffic and breakables (25), device quality (26), world and menu effects (27), developer tools (28).
+// Props: traffic and breakables, device quality, world and menu effects, developer tools.
 using System.IO;
 using System.Reflection;
 using UnityEngine;

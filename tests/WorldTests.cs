@@ -1,4 +1,4 @@
-// World jobs: camera (22), the other player (23), NPCs and wildlife (24).
+// The world: the camera, the other player, NPCs and wildlife.
 using System.Linq;
 using RAIN.Core;
 using UnityEngine;
