@@ -210,17 +210,7 @@ public class SoundManager : SingeltonBase<SoundManager>
 
 	public void playNPCSound(NPCTYPE npcType)
 	{
-		playNPCSound((int)npcType);
-	}
-
-	public void playNPCSound(int soundID)
-	{
-		if (!Enum.IsDefined(typeof(NPCTYPE), soundID))
-		{
-			Debug.LogWarning("SoundManager: no NPC sound " + soundID);
-			return;
-		}
-		PlayEffect(npcSource, ((NPCTYPE)soundID).ToString());
+		PlayEffect(npcSource, npcType.ToString());
 	}
 
 	public void playOtherSound(int soundID)
